@@ -1,0 +1,9 @@
+using System;
+
+namespace SybeVan.ImageManager.Interface
+{
+    public class AgentFactoryUri
+    {
+        public const String Name = "ImageManager4";
+    }
+}

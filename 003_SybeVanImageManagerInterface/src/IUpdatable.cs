@@ -1,0 +1,7 @@
+namespace SybeVan.ImageManager.Interface
+{
+    public interface IUpdatable
+	{
+        void Save();
+	}
+}

@@ -1,0 +1,7 @@
+namespace SybeVan.ImageManager.Interface
+{
+    public interface IVerificationService2 : IVerificationService
+    {
+        string LastSuccessfulFile { get; }
+    }
+}

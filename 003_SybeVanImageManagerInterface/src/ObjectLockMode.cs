@@ -1,0 +1,10 @@
+namespace SybeVan.ImageManager.Interface {
+    public enum ObjectLockMode
+    {
+        None,
+        Compliance,
+        Governance,
+        LegalHold,
+        Unsupported
+    }
+}

@@ -1,0 +1,10 @@
+namespace SybeVan.ImageManager.Interface
+{
+	public enum UploadState
+	{
+		Idle,
+		Queued,
+		Uploading,
+		Uploaded
+	}
+}
