@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.IO;
 
@@ -32,7 +34,7 @@ namespace SybeVan.ImageManager.Interface
         public static HeadStartDestination
         Create(HeadStartJobType jobType, string snapshotFilename)
         {
-            if (HeadStartJobType.File == jobType ||
+            if (HeadStartJobType.Vmdk == jobType ||
                 HeadStartJobType.Vhd == jobType)
             {
                 return new HeadStartFileDestination(
@@ -205,5 +207,139 @@ namespace SybeVan.ImageManager.Interface
             }
         }
         #endregion Constructors
+    }
+
+    /// <summary>
+    /// A HeadStart job of a managed folder: keeps virtual disks (its targets) up to date from the folder's images.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    [KnownType(typeof(HeadStartFileDestination))]
+    [KnownType(typeof(HeadStartEsxDestination))]
+    public class HeadStartJob : IUpdatable, IDeletable
+    {
+        #region Constructors
+
+        public HeadStartJob() { }
+
+        public HeadStartJob(IHeadStartService service)
+        {
+            if (service == null)
+                throw new ArgumentNullException(GetType().Name + "(service)");
+            m_service = service;
+        }
+        #endregion Constructors
+
+        #region Public Properties
+
+        [DataMember]
+        public Guid Id
+        {
+            get { return m_id; }
+            set { m_id = value; }
+        }
+
+        [DataMember]
+        public string Name
+        {
+            get { return m_name; }
+            set { m_name = value; }
+        }
+
+        [DataMember]
+        public string Path
+        {
+            get { return m_path; }
+            set { m_path = value; }
+        }
+
+        /// <summary>Could be null.</summary>
+        [DataMember]
+        public HeadStartDestination Destination
+        {
+            get { return m_destination; }
+            set { m_destination = value; }
+        }
+
+        [DataMember]
+        public HeadStartJobType Type
+        {
+            get { return m_type; }
+            set { m_type = value; }
+        }
+
+        [DataMember]
+        public HeadStartState State
+        {
+            get { return m_state; }
+            set { m_state = value; }
+        }
+
+        [DataMember]
+        public bool IsEnabled
+        {
+            get { return m_enabled; }
+            set { m_enabled = value; }
+        }
+
+        [DataMember]
+        public DateTime LastEventTime
+        {
+            get { return Utils.fixJsonSerialization(m_lastEventTime); }
+            set { m_lastEventTime = value; }
+        }
+
+        [DataMember]
+        public List<HeadStartTarget> Targets
+        {
+            get
+            {
+                if (m_targets == null && m_service != null && m_id != Guid.Empty)
+                    m_targets = m_service.FindAllTargets(m_id);
+                return m_targets;
+            }
+            set { m_targets = value; }
+        }
+        #endregion Public Properties
+
+        #region Public Methods
+
+        /// <summary>Adds this job to the agent, or updates it there once it has an Id.</summary>
+        public void Save()
+        {
+            AssertServiceIsNotNull(new System.Diagnostics.StackFrame().GetMethod().Name);
+            if (m_id == Guid.Empty)
+                m_id = m_service.AddJob(this);
+            else
+                m_service.UpdateJob(this);
+        }
+
+        public void Delete()
+        {
+            AssertServiceIsNotNull(new System.Diagnostics.StackFrame().GetMethod().Name);
+            m_service.RemoveJob(m_id);
+            m_id = Guid.Empty;
+        }
+        #endregion Public Methods
+
+        private void AssertServiceIsNotNull(string callingMethodName)
+        {
+            if (m_service == null)
+                throw new NotSupportedException(string.Format("Service is null. {0}() is a client-side-only method.", callingMethodName));
+        }
+
+        #region Data Members
+
+        private IHeadStartService m_service;
+        private Guid m_id;
+        private string m_name = String.Empty;
+        private string m_path = String.Empty;
+        private HeadStartDestination m_destination;
+        private HeadStartJobType m_type;
+        private HeadStartState m_state;
+        private bool m_enabled = true;
+        private DateTime m_lastEventTime;
+        private List<HeadStartTarget> m_targets;
+        #endregion Data Members
     }
 }

@@ -124,7 +124,7 @@ namespace SybeVan.ImageManager.Interface
         }
 
         private static DateTime MinValueUtc;
-        public static DateTime fixJsonSerialization(DateTime value)
+        public static DateTime fixJsonSerialization(this DateTime value)
         {
             if (value == DateTime.MinValue)
                 return MinValueUtc;

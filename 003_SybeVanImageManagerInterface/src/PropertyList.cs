@@ -90,7 +90,7 @@ namespace SybeVan.ImageManager.Interface
         public static bool IsSupported(Type type)
         {
             return
-                type.IsArray || type.GetGenericTypeDefinition() == typeof(List<>);
+                type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>));
         }
 
         private Type m_type;
