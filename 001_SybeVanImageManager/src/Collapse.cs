@@ -388,7 +388,7 @@ namespace SybeVan.ImageManager
                   {
                     // mark it so that cleanup can remove it
                     Stack names = new Stack();
-                    names.Push(lastInput);
+                    names.Push(Path.GetFileName(lastInput));
                     policy.MarkFiles(names,null,conn,Policy.CollapsedMark);
                   }
                 }

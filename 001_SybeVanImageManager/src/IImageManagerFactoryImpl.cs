@@ -21,7 +21,7 @@ namespace SybeVan.ImageManager
             string serverPassword = "";
             try
             {
-                serverPassword = System.Configuration.ConfigurationSettings.AppSettings["Image Manager Password"];
+                serverPassword = System.Configuration.ConfigurationSettings.AppSettings["Image Manager Password"] ?? "";
             } catch (Exception) { }
             // if no password required, or it is correct, return IImageManagerImpl
             if (serverPassword.Length == 0 ||

@@ -12,7 +12,8 @@ namespace SybeVan.ImageManager
     None = 0,
     Daily = 1,
     Weekly = 2,
-    Monthly = 3
+    Monthly = 3,
+    Any = None
   }
   public enum PolicyAction
   {

@@ -61,7 +61,7 @@ namespace SybeVan.ImageManager
 
                 if (sync)
                 {
-                    if (collapseType < CollapseType.Policy && !header.IsBase)
+                    if (collapseType < CollapseType.Daily && !header.IsBase)
                     {
                         DateTime local = DateTime.SpecifyKind(header.CreationTime, DateTimeKind.Local);
 

@@ -375,7 +375,7 @@ namespace SybeVan.ImageManager
                 props["port"] = System.Convert.ToUInt32(System.Configuration.ConfigurationSettings.AppSettings["Image Manager TCP Port"]);
                 props["typeFilterLevel"] = TypeFilterLevel.Low;
                 TcpChannel chan = new TcpChannel(props, clientProv, serverProv);
-                ChannelServices.RegisterChannel(chan, true);
+                ChannelServices.RegisterChannel(chan, false);
                 Type t = Type.GetType("SybeVan.ImageManager.IImageManagerFactoryImpl");
                 RemotingConfiguration.RegisterWellKnownServiceType(t, "IImageManagerFactoryEndPoint", WellKnownObjectMode.Singleton);
                 imageManagerBase.WriteEventLog("Successfully started IImageManagerFactory remoting interface.", System.Diagnostics.EventLogEntryType.Information);

@@ -209,7 +209,7 @@ namespace SybeVan.ImageManager
 
         public void Close()
         {
-            logWriter.Close();
+            if (null != logWriter) logWriter.Close();
         }
     }
 }

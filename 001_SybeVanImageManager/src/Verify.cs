@@ -557,7 +557,6 @@ namespace SybeVan.ImageManager
       string md5Value;
       short verifyStatus;
       String sqlText;
-      bool badLogExists = ImageFile.DoesBadLogExist(watch.WatchPath, set.BaseFileName);
 
       sqlText = String.Format("SELECT Name, LastInSpanSet, MD5, VerifyStatus FROM {0}" +
                               " WHERE DirectoryID={1} AND SetGuid=? AND Collapsed>=0" +
@@ -568,6 +567,7 @@ namespace SybeVan.ImageManager
 
       try
       {
+        bool badLogExists = ImageFile.DoesBadLogExist(watch.WatchPath, set.BaseFileName);
         using (OdbcDataReader rdr = cmd.ExecuteReader())
         {
           while (!watch.stop && rdr.Read())
@@ -684,7 +684,7 @@ namespace SybeVan.ImageManager
                     }
                     else
                     {
-                      VerifyFile(set, verifyRec.fileName, null, conn);
+                      VerifyFile(watch.imageSets.GetImageSet(verifyRec.setGuid), verifyRec.fileName, null, conn);
                     }
                   }
                 }

@@ -711,7 +711,12 @@ namespace SybeVan.ImageManager.Interface
         Disabled,
         Completing,
         Completed,
-        Unlicensed
+        Unlicensed,
+        Unscheduled,
+        Skipped,
+        Failed,
+        Active,
+        Paused
     }
 
     public enum ActivityType
@@ -720,7 +725,9 @@ namespace SybeVan.ImageManager.Interface
         Consolidation,
         Retention,
         Replication,
-        HeadStart
+        HeadStart,
+        ImageCreation,
+        LocationTest
     }
 
     public enum AdvancedVerifyLevel
@@ -829,7 +836,11 @@ namespace SybeVan.ImageManager.Interface
         Active,
         Finalizing,
         Finalized,
-        Failure
+        Failure,
+        Starting,
+        Mounted,
+        Uninitialized,
+        Paused
     }
 
     public interface IAgent

@@ -11,6 +11,8 @@ namespace SybeVan.ImageManager.Interface
 		Cloud2,
 		AWS,
 		PellaraAWS,
-		Esx = 10
+		Esx = 10,
+		CloudBackupFolder,
+		RemoteFolder
 	}
 }

@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using ImagingStandIn;
+using Xunit;
+
+namespace SybeVan.ImageManager.Service.Tests
+{
+    [Collection("Service")]
+    public class S10WatchTests
+    {
+        private readonly ServiceFixture service;
+
+        public S10WatchTests(ServiceFixture service)
+        {
+            this.service = service;
+        }
+
+        [Fact]
+        public void ImagesAppearingInAManagedFolderAreCataloguedAndADeletedOneRemoved()
+        {
+            string folder = service.NewFolder();
+            ImageManagerPolicy policy = service.AddPolicy(folder);
+            Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today).Contains("Watch thread started"), 20));
+
+            string full = ImageFolder.Full(folder, "C_VOL-b001.spf", DateTime.Now.AddHours(-2));
+            ImageFolder.Incremental(folder, "C_VOL-b001-i001.spi", full, DateTime.Now.AddHours(-1));
+            ImageMaker.KeyFile(Path.Combine(folder, "C_VOL.spk"), StandInImage.Read(full).FileSetGuid, "secret");
+            Assert.True(ServiceFixture.WaitFor(() => ImageFolder.Catalogue(policy.policyGuid).Rows.Count == 2, 30));
+            Assert.Equal(0, ImageFolder.Entry(policy.policyGuid, "C_VOL-b001-i001.spi")["Collapsed"]);
+            Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today).Contains(Path.Combine(folder, "C_VOL.spk") + " added"), 20));
+
+            File.Delete(Path.Combine(folder, "C_VOL-b001-i001.spi"));
+            Assert.True(ServiceFixture.WaitFor(() => ImageFolder.Entry(policy.policyGuid, "C_VOL-b001-i001.spi") == null, 30));
+            Assert.NotNull(ImageFolder.Entry(policy.policyGuid, "C_VOL-b001.spf"));
+            Assert.Contains("C_VOL-b001-i001.spi removed from database", service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today));
+            service.Manager.DeletePolicy(policy);
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace SybeVan.ImageManager.Service.Tests
+{
+    [Collection("Service")]
+    public class S11CollapseTests
+    {
+        private readonly ServiceFixture service;
+
+        public S11CollapseTests(ServiceFixture service)
+        {
+            this.service = service;
+        }
+
+        [Fact]
+        public void DaysOfIncrementalsConsolidateIntoDailiesAndTheDailiesIntoMonthlyAndWeeklyFiles()
+        {
+            // a full 40 days ago; incrementals 38 and 36 days ago (before the first month is over) and 8 days ago
+            DateTime day = DateTime.Today;
+            string folder = service.NewFolder();
+            string full = ImageFolder.Full(folder, "C_VOL-b001.spf", day.AddDays(-40).AddHours(8));
+            string i1 = ImageFolder.Incremental(folder, "C_VOL-b001-i001.spi", full, day.AddDays(-38).AddHours(9));
+            string i2 = ImageFolder.Incremental(folder, "C_VOL-b001-i002.spi", i1, day.AddDays(-38).AddHours(12));
+            string i3 = ImageFolder.Incremental(folder, "C_VOL-b001-i003.spi", i2, day.AddDays(-36).AddHours(9));
+            string i4 = ImageFolder.Incremental(folder, "C_VOL-b001-i004.spi", i3, day.AddDays(-8).AddHours(9));
+            ImageFolder.Incremental(folder, "C_VOL-b001-i005.spi", i4, day.AddDays(-8).AddHours(12));
+
+            // the folder's past days are consolidated as soon as it is managed
+            service.Manager.AddPolicy(new ImageManagerPolicy
+            {
+                watchPath = folder, dailyCollapseStart = new TimeSpan(3, 30, 0), keepDays = 60, keepDaysCollapseDaily = 90,
+                keepDaysCollapseWeekly = 180, verifyDaysBetween = 7, collapse = true
+            });
+            Guid policy = service.Find(folder).policyGuid;
+            Assert.True(ServiceFixture.WaitFor(() => Directory.GetFiles(folder, "*-cw.spi").Length > 0, 60),
+                service.Manager.GetPolicyLog(policy, DateTime.Today));
+
+            // each day's incrementals became one -cd file standing for the day's last one; the two dailies before the
+            // first month's end became a -cm file, and the daily after it a -cw file that marks its daily for removal
+            Assert.Equal(1, ImageFolder.Entry(policy, "C_VOL-b001-i002-cd.spi")["Collapsed"]);
+            Assert.Equal(-3, ImageFolder.Entry(policy, "C_VOL-b001-i003-cd.spi")["Collapsed"]);
+            Assert.Equal(3, ImageFolder.Entry(policy, "C_VOL-b001-i003-cd-cm.spi")["Collapsed"]);
+            Assert.Equal(-3, ImageFolder.Entry(policy, "C_VOL-b001-i005-cd.spi")["Collapsed"]);
+            Assert.Equal(2, ImageFolder.Entry(policy, "C_VOL-b001-i005-cd-cw.spi")["Collapsed"]);
+            foreach (string name in new[] { "i001", "i002", "i004", "i005" })
+                Assert.Equal(-1, ImageFolder.Entry(policy, "C_VOL-b001-" + name + ".spi")["Collapsed"]);
+            Assert.True(File.Exists(Path.Combine(folder, "C_VOL-b001-i005-cd-cw.md5")));
+            service.Manager.DeletePolicy(service.Find(folder));
+        }
+    }
+}
