@@ -32,6 +32,27 @@ static class Caller
         if (manager == null)
             Environment.Exit(1);
 
+        // IMAGEMANAGER_FOLDER=<dir>: manage that folder (consolidation and verification on, daily run at
+        // IMAGEMANAGER_DAILY_START=hh:mm:ss, keep-days IMAGEMANAGER_KEEP_DAYS), leave it managed and print its log
+        var chosen = Environment.GetEnvironmentVariable("IMAGEMANAGER_FOLDER");
+        if (chosen != null)
+        {
+            ImageManagerPolicy managed = null;
+            for (int tries = 0; managed == null; tries++)
+            {
+                try { managed = Array.Find(manager.GetPolicies(), p => p.watchPath == chosen); }
+                catch (Exception e) when (tries < 30) { Console.WriteLine("GetPolicies: " + e.Message + " (retrying)"); System.Threading.Thread.Sleep(1000); continue; }
+                if (managed != null)
+                    break;
+                manager.AddPolicy(new ImageManagerPolicy { watchPath = chosen, dailyCollapseStart = TimeSpan.Parse(Environment.GetEnvironmentVariable("IMAGEMANAGER_DAILY_START") ?? "02:00:00"),
+                    keepDays = int.Parse(Environment.GetEnvironmentVariable("IMAGEMANAGER_KEEP_DAYS") ?? "7"), keepDaysCollapseDaily = 30, keepDaysCollapseWeekly = 90,
+                    verifyDaysBetween = 14, collapse = true, verify = true });
+                Console.WriteLine("AddPolicy: " + chosen);
+            }
+            Console.WriteLine("GetPolicyLog:\n" + manager.GetPolicyLog(managed.policyGuid, DateTime.Today.AddDays(-1)));
+            return;
+        }
+
         var folder = Path.Combine(Path.GetTempPath(), "imagemanager-example-" + Guid.NewGuid().ToString("N").Substring(0, 8));
         Directory.CreateDirectory(Path.Combine(folder, "Images"));
         File.WriteAllText(Path.Combine(folder, "readme.txt"), "example folder");

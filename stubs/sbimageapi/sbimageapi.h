@@ -40,6 +40,7 @@ typedef struct
     uint16_t Comment[100];
 } SB_IMAGE_INFO;
 #pragma pack(pop)
+_Static_assert(sizeof(SB_IMAGE_INFO) == 296, "SB_IMAGE_INFO is 296 bytes");
 
 /* return codes of SBImageFileGetInfo, as 001's ImageFile.ReadHeader handles them */
 #define SB_OK 0
