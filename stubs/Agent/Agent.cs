@@ -99,20 +99,9 @@ namespace SybeVan.ImageManager.AgentStandIn
             get { lock (m_lock) return m_folders.Values.Select(f => f.Refresh()).ToList(); }
         }
 
-        public List<Guid> ManagedFolderIds
-        {
-            get { lock (m_lock) return m_folders.Keys.ToList(); }
-        }
-
-        public List<ManagedFolder> FindAllFolders(List<Guid> folderIds)
-        {
-            return folderIds.Select(FindFolder).Where(f => f != null).ToList();
-        }
-
-        public List<ManagedFolderStateData> ManagedFolderStates
-        {
-            get { return ManagedFolders.Select(f => new ManagedFolderStateData(f.Id, f.State, (int)f.ImageFileCount)).ToList(); }
-        }
+        public List<Guid> ManagedFolderIds { get { throw new NotSupportedException(); } }
+        public List<ManagedFolder> FindAllFolders(List<Guid> folderIds) { throw new NotSupportedException(); }
+        public List<ManagedFolderStateData> ManagedFolderStates { get { throw new NotSupportedException(); } }
 
         public bool IsFolderManaged(Guid folderId)
         {
@@ -153,27 +142,17 @@ namespace SybeVan.ImageManager.AgentStandIn
             lock (m_lock) FindServices(folder.Id).Folder = folder;
         }
 
+        /// <summary>Rescans the folders' image files and brings their state up to date.</summary>
         public void StartProcessing()
         {
-            StartProcessing(ManagedFolderIds.ToArray());
+            lock (m_lock)
+                foreach (FolderServices services in m_folders.Values)
+                    services.Refresh();
         }
 
-        /// <summary>Rescans the folders' image files and brings their state up to date.</summary>
-        public void StartProcessing(Guid[] folderIds)
-        {
-            foreach (Guid id in folderIds)
-                FindFolder(id);
-        }
-
-        public List<ManagedFolderIssue> FindAllIssues()
-        {
-            return FindAllIssues(ManagedFolderIds);
-        }
-
-        public List<ManagedFolderIssue> FindAllIssues(List<Guid> folderIds)
-        {
-            return folderIds.SelectMany(FindAllIssues).ToList();
-        }
+        public void StartProcessing(Guid[] folderIds) { throw new NotSupportedException(); }
+        public List<ManagedFolderIssue> FindAllIssues() { throw new NotSupportedException(); }
+        public List<ManagedFolderIssue> FindAllIssues(List<Guid> folderIds) { throw new NotSupportedException(); }
 
         /// <summary>A folder whose volume is almost full, or with no backup for longer than the inactivity threshold.</summary>
         public List<ManagedFolderIssue> FindAllIssues(Guid folderId)
@@ -193,26 +172,10 @@ namespace SybeVan.ImageManager.AgentStandIn
             return issues;
         }
 
-        public List<Activity> FindAllActivities()
-        {
-            return FindAllActivities(ManagedFolderIds);
-        }
-
-        public List<Activity> FindAllActivities(List<Guid> folderIds)
-        {
-            return folderIds.SelectMany(FindAllActivities).ToList();
-        }
-
-        public List<Activity> FindAllActivities(Guid folderId)
-        {
-            return FindServices(folderId).FindAllActivities();
-        }
-
-        public Activity FindActivity(Guid folderId, Guid activityId)
-        {
-            return FindAllActivities(folderId).Find(a => a.Id == activityId);
-        }
-
+        public List<Activity> FindAllActivities() { throw new NotSupportedException(); }
+        public List<Activity> FindAllActivities(Guid folderId) { throw new NotSupportedException(); }
+        public List<Activity> FindAllActivities(List<Guid> folderIds) { throw new NotSupportedException(); }
+        public Activity FindActivity(Guid folderId, Guid activityId) { throw new NotSupportedException(); }
         public List<Activity> FindAllActivities(List<Tuple<Guid, Guid>> folderAndActivityIds) { throw new NotSupportedException(); }
         public List<Activity> FindAllActivities(ActivityType type) { throw new NotSupportedException(); }
         public List<ActivityTask> FindAllRunningTasks() { throw new NotSupportedException(); }
@@ -244,19 +207,12 @@ namespace SybeVan.ImageManager.AgentStandIn
             lock (m_lock) return m_locations.Where(l => l.Type == type).ToList();
         }
 
-        public Location FindLocation(Guid locationId)
-        {
-            lock (m_lock) return m_locations.Find(l => l.Id == locationId);
-        }
-
-        public Location FindLocationWithDetails(Guid locationId)
-        {
-            return FindLocation(locationId);
-        }
+        public Location FindLocation(Guid locationId) { throw new NotSupportedException(); }
+        public Location FindLocationWithDetails(Guid locationId) { throw new NotSupportedException(); }
 
         public bool LocationExists(Guid locationId)
         {
-            return FindLocation(locationId) != null;
+            lock (m_lock) return m_locations.Exists(l => l.Id == locationId);
         }
 
         public Guid AddLocation(Location location)
@@ -305,10 +261,7 @@ namespace SybeVan.ImageManager.AgentStandIn
             return drives;
         }
 
-        public List<LogicalDrive> GetLogicalDrives(DriveType type)
-        {
-            return GetLogicalDrives().FindAll(d => d.Type == type);
-        }
+        public List<LogicalDrive> GetLogicalDrives(DriveType type) { throw new NotSupportedException(); }
 
         public List<string> GetDirectories(string parentDirectory)
         {

@@ -22,7 +22,6 @@ namespace SybeVan.ImageManager.AgentStandIn
         ManagedFolder m_folder;
         VerificationPolicy m_verificationPolicy;
         DateTime m_verificationSuccessTime;
-        string m_lastSuccessfulFile = string.Empty;
         readonly List<VerificationFailure> m_verificationFailures = new List<VerificationFailure>();
         ConsolidationPolicy m_consolidationPolicy;
         DateTime m_consolidationSuccessTime;
@@ -71,45 +70,6 @@ namespace SybeVan.ImageManager.AgentStandIn
                 folder.VolumeFreeSpaceMB = drive.AvailableFreeSpace / 1048576.0;
             }
             return folder;
-        }
-
-        /// <summary>
-        /// The folder's verification, consolidation and retention, one activity per replication target and per
-        /// HeadStart job (with the target's or job's Id); a disabled policy, target or job gives a disabled activity.
-        /// </summary>
-        public List<Activity> FindAllActivities()
-        {
-            RetentionPolicy agentRetention = m_agent.AgentSettings.AgentRetentionPolicy;
-            lock (m_lock)
-            {
-                RetentionPolicy retention = m_retentionPolicy ?? agentRetention;
-                List<Activity> activities = new List<Activity>
-                {
-                    NewActivity(new Activity(), ActivityType.Verification, NameGuid(Folder.Id + "Verification"), "Verification",
-                        m_verificationPolicy.VerifyNewImages || m_verificationPolicy.ReverifyExistingImages, m_verificationFailures.Count > 0),
-                    NewActivity(new Activity(), ActivityType.Consolidation, NameGuid(Folder.Id + "Consolidation"), "Consolidation",
-                        m_consolidationPolicy.IsEnabled, m_consolidationFailures.Count > 0),
-                    NewActivity(new Activity(), ActivityType.Retention, NameGuid(Folder.Id + "Retention"), "Retention",
-                        retention == null || retention.IsEnabled, m_retentionIssues.Count > 0)
-                };
-                foreach (ReplicationTarget target in m_targets)
-                    activities.Add(NewActivity(new ReplicationActivity { LocationType = target.Destination.Type },
-                        ActivityType.Replication, target.Id, target.Name, target.IsEnabled, !target.IsSuccessful));
-                foreach (HeadStartJob job in m_jobs)
-                    activities.Add(NewActivity(new HeadStartActivity { JobType = job.Type },
-                        ActivityType.HeadStart, job.Id, job.Name, job.IsEnabled, job.State == HeadStartState.Failure));
-                return activities;
-            }
-        }
-
-        static Activity NewActivity(Activity activity, ActivityType type, Guid id, string name, bool enabled, bool failing)
-        {
-            activity.ActivityType = type;
-            activity.Id = id;
-            activity.Name = name;
-            activity.State = enabled ? ActivityState.Idle : ActivityState.Disabled;
-            activity.IsFailing = failing;
-            return activity;
         }
 
         #region Image files
@@ -263,10 +223,7 @@ namespace SybeVan.ImageManager.AgentStandIn
             return found == null ? new List<VolumeSnapshot>() : found.Snapshots;
         }
 
-        public VolumeSnapshotSet FindSnapshotSet(Guid id, bool isSingleVolumeSet)
-        {
-            return ScanSnapshotSets().Find(s => s.Id == id && s.IsSingleVolumeSet == isSingleVolumeSet);
-        }
+        public VolumeSnapshotSet FindSnapshotSet(Guid id, bool isSingleVolumeSet) { throw new NotSupportedException(); }
 
         /// <summary>Deletes the image file.</summary>
         public void Remove(VolumeSnapshot snapshot)
@@ -290,20 +247,7 @@ namespace SybeVan.ImageManager.AgentStandIn
 
         public List<VolumeSnapshot> RemoveImagesNotInTheShortestPath(VolumeSnapshot snapshot, ref List<string> errorList)
         {
-            List<VolumeSnapshot> removed = new List<VolumeSnapshot>();
-            foreach (VolumeSnapshot redundant in GetRedundantImages(snapshot))
-            {
-                try
-                {
-                    Remove(redundant);
-                    removed.Add(redundant);
-                }
-                catch (Exception e)
-                {
-                    errorList.Add(redundant.Filename + ": " + e.Message);
-                }
-            }
-            return removed;
+            throw new NotSupportedException();
         }
 
         /// <summary>True when no image depends on this one.</summary>
@@ -319,7 +263,7 @@ namespace SybeVan.ImageManager.AgentStandIn
         VerificationPolicy IVerificationService.Policy { get { lock (m_lock) return m_verificationPolicy; } }
         DateTime IVerificationService.LastSuccessTime { get { lock (m_lock) return m_verificationSuccessTime; } }
         List<VerificationFailure> IVerificationService.Failures { get { lock (m_lock) return m_verificationFailures.ToList(); } }
-        public string LastSuccessfulFile { get { lock (m_lock) return m_lastSuccessfulFile; } }
+        public string LastSuccessfulFile { get { throw new NotSupportedException(); } }
 
         void IVerificationService.Update(VerificationPolicy policy)
         {
@@ -355,10 +299,7 @@ namespace SybeVan.ImageManager.AgentStandIn
                 {
                     m_verificationFailures.RemoveAll(f => f.Snapshot.Filename == snapshot.Filename);
                     if (reason == null)
-                    {
                         m_verificationSuccessTime = DateTime.Now;
-                        m_lastSuccessfulFile = snapshot.Filename;
-                    }
                     else
                         m_verificationFailures.Add(new VerificationFailure(this)
                         {
@@ -408,10 +349,7 @@ namespace SybeVan.ImageManager.AgentStandIn
             }
         }
 
-        public bool Exists(Guid targetId)
-        {
-            lock (m_lock) return m_targets.Exists(t => t.Id == targetId);
-        }
+        public bool Exists(Guid targetId) { throw new NotSupportedException(); }
 
         public Guid Add(ReplicationTarget target)
         {
@@ -475,20 +413,14 @@ namespace SybeVan.ImageManager.AgentStandIn
             lock (m_lock) return m_jobs.Select(Copy).ToList();
         }
 
-        public List<Guid> FindAllJobIds()
-        {
-            lock (m_lock) return m_jobs.Select(j => j.Id).ToList();
-        }
+        public List<Guid> FindAllJobIds() { throw new NotSupportedException(); }
 
         public HeadStartJob FindJob(Guid jobId)
         {
             lock (m_lock) return m_jobs.Where(j => j.Id == jobId).Select(Copy).FirstOrDefault();
         }
 
-        public bool JobExists(Guid jobId)
-        {
-            lock (m_lock) return m_jobs.Exists(j => j.Id == jobId);
-        }
+        public bool JobExists(Guid jobId) { throw new NotSupportedException(); }
 
         /// <summary>A new job comes with the targets it holds, if any.</summary>
         public Guid AddJob(HeadStartJob job)
@@ -515,14 +447,33 @@ namespace SybeVan.ImageManager.AgentStandIn
             }
         }
 
-        /// <summary>Takes the job's own data (name, destination, enabled...); its targets change through the target members.</summary>
+        /// <summary>
+        /// Takes the job's own data (name, destination, enabled...); its targets change through the target members.
+        /// A job saved as Finalizing has each target brought up to the latest image of its source's chain and finalised.
+        /// </summary>
         public void UpdateJob(HeadStartJob job)
         {
+            List<VolumeSnapshot> snapshots = job.State == HeadStartState.Finalizing
+                ? ScanSnapshotSets().SelectMany(s => s.Snapshots).OrderBy(s => s.SnapshotTime).ToList() : null;
             lock (m_lock)
             {
+                int index = IndexOf(m_jobs.FindIndex(j => j.Id == job.Id), job.Id);
+                if (snapshots != null)
+                {
+                    foreach (HeadStartTarget target in JobTargets(job.Id))
+                    {
+                        VolumeSnapshot latest = snapshots.LastOrDefault(s => target.SourceSnapshot == null || s.ChainId == target.SourceSnapshot.ChainId);
+                        if (latest == null)
+                            throw new InvalidOperationException("The folder holds no image to finalise the target with.");
+                        target.LastAppliedSnapshotTime = latest.SnapshotTime;
+                        target.State = HeadStartState.Finalized;
+                        target.Status = new HeadStartTargetStatus { Text = "Finalized with " + latest.Filename };
+                    }
+                    job.State = HeadStartState.Finalized;
+                }
                 job.Targets = null;
                 job.LastEventTime = DateTime.Now;
-                m_jobs[IndexOf(m_jobs.FindIndex(j => j.Id == job.Id), job.Id)] = job;
+                m_jobs[index] = job;
             }
         }
 
@@ -534,31 +485,14 @@ namespace SybeVan.ImageManager.AgentStandIn
             return targets;
         }
 
-        HeadStartTarget FindTargetOf(Guid jobId, Guid targetId)
-        {
-            List<HeadStartTarget> targets = JobTargets(jobId);
-            return targets[IndexOf(targets.FindIndex(t => t.Id == targetId), targetId)];
-        }
-
         public List<HeadStartTarget> FindAllTargets(Guid jobId)
         {
             lock (m_lock) return JobTargets(jobId).ToList();
         }
 
-        public List<Guid> FindAllTargetIds(Guid jobId)
-        {
-            lock (m_lock) return JobTargets(jobId).Select(t => t.Id).ToList();
-        }
-
-        public HeadStartTarget FindTarget(Guid jobId, Guid targetId)
-        {
-            lock (m_lock) return JobTargets(jobId).Find(t => t.Id == targetId);
-        }
-
-        public bool TargetExists(Guid jobId, Guid targetId)
-        {
-            return FindTarget(jobId, targetId) != null;
-        }
+        public List<Guid> FindAllTargetIds(Guid jobId) { throw new NotSupportedException(); }
+        public HeadStartTarget FindTarget(Guid jobId, Guid targetId) { throw new NotSupportedException(); }
+        public bool TargetExists(Guid jobId, Guid targetId) { throw new NotSupportedException(); }
 
         public Guid AddTarget(Guid jobId, HeadStartTarget target)
         {
@@ -584,56 +518,17 @@ namespace SybeVan.ImageManager.AgentStandIn
             }
         }
 
-        /// <summary>Applies the snapshot (the latest one when null) to the target and finalises it.</summary>
-        public void FinalizeTarget(Guid jobId, Guid targetId, VolumeSnapshot snapshot)
-        {
-            if (snapshot == null)
-            {
-                VolumeSnapshotSet latest = ScanSnapshotSets().OrderBy(s => s.SnapshotTime).LastOrDefault();
-                if (latest == null)
-                    throw new InvalidOperationException("The folder holds no snapshot to finalise the target with.");
-                snapshot = latest.Snapshots[0];
-            }
-            lock (m_lock)
-            {
-                HeadStartTarget target = FindTargetOf(jobId, targetId);
-                target.LastAppliedSnapshotTime = snapshot.SnapshotTime;
-                target.State = HeadStartState.Finalized;
-                target.Status = new HeadStartTargetStatus { Text = "Finalized with " + snapshot.Filename };
-            }
-        }
-
-        public HeadStartTargetStatus GetStatus(Guid jobId, Guid targetId)
-        {
-            lock (m_lock) return FindTargetOf(jobId, targetId).Status;
-        }
+        public void FinalizeTarget(Guid jobId, Guid targetId, VolumeSnapshot snapshot) { throw new NotSupportedException(); }
+        public HeadStartTargetStatus GetStatus(Guid jobId, Guid targetId) { throw new NotSupportedException(); }
 
         public List<VolumeSnapshotSet> FindAllBaseSnapshotSets()
         {
             return ScanSnapshotSets().FindAll(s => s.Snapshots.Any(v => v.IsBaseImage));
         }
 
-        List<VolumeSnapshotSet> Unapplied(Guid jobId, Guid targetId)
-        {
-            DateTime applied;
-            lock (m_lock) applied = FindTargetOf(jobId, targetId).LastAppliedSnapshotTime;
-            return ScanSnapshotSets().FindAll(s => s.SnapshotTime > applied);
-        }
-
-        public List<DateTime> FindAllUnappliedSnapshotSetDays(Guid jobId, Guid targetId)
-        {
-            return Unapplied(jobId, targetId).Select(s => s.SnapshotTime.Date).Distinct().OrderBy(d => d).ToList();
-        }
-
-        public List<VolumeSnapshotSet> FindAllUnappliedSnapshotSetsOn(Guid jobId, Guid targetId, DateTime day)
-        {
-            return Unapplied(jobId, targetId).FindAll(s => s.SnapshotTime.Date == day.Date);
-        }
-
-        public VolumeSnapshotSet FindLatestUnappliedSnapshotSet(Guid jobId, Guid targetId)
-        {
-            return Unapplied(jobId, targetId).OrderBy(s => s.SnapshotTime).LastOrDefault();
-        }
+        public List<DateTime> FindAllUnappliedSnapshotSetDays(Guid jobId, Guid targetId) { throw new NotSupportedException(); }
+        public List<VolumeSnapshotSet> FindAllUnappliedSnapshotSetsOn(Guid jobId, Guid targetId, DateTime day) { throw new NotSupportedException(); }
+        public VolumeSnapshotSet FindLatestUnappliedSnapshotSet(Guid jobId, Guid targetId) { throw new NotSupportedException(); }
         #endregion
     }
 }

@@ -46,7 +46,7 @@ namespace SybeVan.ImageManager.Client.Controls
                                     ((ReplicationActivity)activity).LocationType, state, resolution);
                     break;
 
-                case ActivityType.HeadstartReplication:
+                case ActivityType.HeadStart:
                     if (activity.IsFailing)
                         ResourceId = (state == ActivityState.Running)
                             ? string.Format("Activity_{0}_{1}_RunningFailing{2}",

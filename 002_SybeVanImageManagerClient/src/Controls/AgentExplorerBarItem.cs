@@ -4,7 +4,6 @@
  * out items that have never connected.
  */
 using SybeVan.ImageManager.Client.Properties;
-using SybeVan.ImageManager.CommonUtils;
 using System;
 
 namespace SybeVan.ImageManager.Client.Controls

@@ -4,7 +4,6 @@
  * are typed, so Password normally holds a Base64 hash rather than the typed text. Activate shows
  * an optional message and focuses the server box, and resizing keeps the entry panel centred.
  */
-using SybeVan.ImageManager.CommonUtils;
 using System;
 using System.Windows.Forms;
 using SybeVan.ImageManager.Client.Properties;

@@ -99,7 +99,7 @@ namespace SybeVan.ImageManager.Client.Controls
                 FolderDetailsTabControl.SelectedTab = OfflineTabPage;
                 return;
             }
-            else if (m_folder.FolderType == FolderType.BackupStore)
+            else if (m_folder.FolderType == FolderType.StoreParent)
             {
                 long imageFileCount = 0;
                 double folderUsedSpace = 0;
@@ -117,7 +117,7 @@ namespace SybeVan.ImageManager.Client.Controls
                     StoreParentHeaderLabel.Text += string.Format("  ({0})", Properties.Strings.FolderNameMultilineControl_AutoManageOff);
                 }
 
-                int foldersWithErrorsCount = descendantNodes.FindAll(n => n.Folder.State == FolderState.Error).Count;
+                int foldersWithErrorsCount = descendantNodes.FindAll(n => n.Folder.State == FolderState.Failure).Count;
                 int foldersWithWarningsCount = descendantNodes.FindAll(n => n.Folder.State == FolderState.Warning).Count;
 
                 SubfoldersCountLabel.Text = descendantNodes.Count.ToString();
@@ -137,11 +137,11 @@ namespace SybeVan.ImageManager.Client.Controls
 
             WarningsToolbar.Visible = (WarningsListView.Items.Count > 0);
 
-            if ((m_folder.FolderType == FolderType.BackupStore && FolderDetailsTabControl.SelectedTab != StoreTabPage && FolderDetailsTabControl.SelectedTab != WarningsTabPage)
-                || (m_folder.FolderType != FolderType.BackupStore && FolderDetailsTabControl.SelectedTab != NonStoreTabPage && FolderDetailsTabControl.SelectedTab != WarningsTabPage)
+            if ((m_folder.FolderType == FolderType.StoreParent && FolderDetailsTabControl.SelectedTab != StoreTabPage && FolderDetailsTabControl.SelectedTab != WarningsTabPage)
+                || (m_folder.FolderType != FolderType.StoreParent && FolderDetailsTabControl.SelectedTab != NonStoreTabPage && FolderDetailsTabControl.SelectedTab != WarningsTabPage)
                 )
             {
-                WarningsToolbar.SelectedItem = (m_folder.State == FolderState.Warning || (m_folder.State == FolderState.Error && WarningsListView.Items.Count > 0))
+                WarningsToolbar.SelectedItem = (m_folder.State == FolderState.Warning || (m_folder.State == FolderState.Failure && WarningsListView.Items.Count > 0))
                                                    ? FolderDetailsSelectedItem.Warning
                                                    : FolderDetailsSelectedItem.Folder;
 
@@ -231,7 +231,7 @@ namespace SybeVan.ImageManager.Client.Controls
                 }
                 else
                 {
-                    FolderDetailsTabControl.SelectedTab = (m_folder.FolderType == FolderType.BackupStore ? StoreTabPage : NonStoreTabPage);
+                    FolderDetailsTabControl.SelectedTab = (m_folder.FolderType == FolderType.StoreParent ? StoreTabPage : NonStoreTabPage);
                 }
             }
         }

@@ -34,11 +34,11 @@ namespace SybeVan.ImageManager.Client.Controls
         {
             switch ((ManagedFolderIssue.Warning)issue.Code)
             {
-                case ManagedFolderIssue.Warning.FreeSpaceLow:
+                case ManagedFolderIssue.Warning.VolumeAlmostFull:
                     return string.Format(Strings.ManagedFolderWarning_LowFreeSpace, notificationSettings.LowFreeSpacePercentThreshold);
 
-                case ManagedFolderIssue.Warning.FolderInactive:
-                    if (folder.FolderType == FolderType.Parent)
+                case ManagedFolderIssue.Warning.Inactivity:
+                    if (folder.FolderType == FolderType.StoreParent)
                         return string.Format(Strings.ManagedFolderWarning_ParentInactive, notificationSettings.InactivityDaysThreshold);
                     else
                         return string.Format(Strings.ManagedFolderWarning_ChildInactive, notificationSettings.InactivityDaysThreshold);

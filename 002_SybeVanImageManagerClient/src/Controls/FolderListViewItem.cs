@@ -108,13 +108,13 @@ namespace SybeVan.ImageManager.Client.Controls
                 {
                     // Synchronizing, Offline and Failed have their own icons; every other state
                     // falls through to the default success icon.
-                    case FolderState.Synchronizing:
+                    case FolderState.Syncing:
                         this.Appearance.Image = Resources.Folder_Syncing_16x16;
                         break;
                     case FolderState.Offline:
                         this.Appearance.Image = Resources.Folder_Offline_16x16;
                         break;
-                    case FolderState.Failed:
+                    case FolderState.Failure:
                         this.Appearance.Image = Resources.Folder_Failure_16x16;
                         break;
                     default:

@@ -225,7 +225,7 @@ namespace SybeVan.ImageManager.Client.Controls
         public void Update(HeadStartJob job, Activity activity)
         {
             // Validate the state of the activity.
-            if (activity.ActivityType != ActivityType.HeadStartRecovery)
+            if (activity.ActivityType != ActivityType.HeadStart)
             {
                 throw new ArgumentException(
                     this.GetType().Name + @"." + MethodBase.GetCurrentMethod().Name
@@ -236,7 +236,7 @@ namespace SybeVan.ImageManager.Client.Controls
             if (job.Destination == null)
                 HeaderLabel.Text = string.Format(Properties.Strings.HeadStartJobItem_Description, Properties.Strings.ResourceManager.GetString(string.Format(@"HeadStartJobItem_Type_{0}", job.Type)));
             else
-                HeaderLabel.Text = string.Format(Properties.Strings.HeadStartJobItem_Description_WithPath, Properties.Strings.ResourceManager.GetString(string.Format(@"HeadStartJobItem_Type_{0}", job.Type)), job.Destination.Path);
+                HeaderLabel.Text = string.Format(Properties.Strings.HeadStartJobItem_Description_WithPath, Properties.Strings.ResourceManager.GetString(string.Format(@"HeadStartJobItem_Type_{0}", job.Type)), job.Destination.Location);
             TargetsView.Update(job);
         }
 

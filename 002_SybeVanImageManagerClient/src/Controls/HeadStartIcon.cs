@@ -21,7 +21,7 @@ namespace SybeVan.ImageManager.Client.Controls
                 case HeadStartState.Paused:
                     ResourceId = string.Format("Activity_HeadStart_{0}_{1}{2}", jobType, ActivityState.Paused, resolution);
                     break;
-                case HeadStartState.Failed:
+                case HeadStartState.Failure:
                     ResourceId = string.Format("Activity_HeadStart_{0}_Failing{1}", jobType, resolution);
                     break;
                 default:

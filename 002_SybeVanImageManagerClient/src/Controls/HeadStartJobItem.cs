@@ -149,7 +149,7 @@ namespace SybeVan.ImageManager.Client.Controls
             }
             else
             {
-                DescriptionLabel.Text = string.Format(Client.Properties.Strings.HeadStartJobItem_Description_WithPath, Properties.Strings.ResourceManager.GetString($"HeadStartJobItem_Type_{m_job.Type}"), m_job.Destination.Path);
+                DescriptionLabel.Text = string.Format(Client.Properties.Strings.HeadStartJobItem_Description_WithPath, Properties.Strings.ResourceManager.GetString($"HeadStartJobItem_Type_{m_job.Type}"), m_job.Destination.Location);
             }
 
             ToolTip.SetToolTip(NameHyperlink, string.Format(Properties.Strings.HeadStartJobItem_Edit_Tooltip, m_job.Name));
@@ -187,7 +187,7 @@ namespace SybeVan.ImageManager.Client.Controls
                     // their Ids are not in targets, so they never block an add.
                     if (!items.Exists(i => i.Target.Id == target.Id))
                     {
-                        ContentPanel.Controls.Add(new HeadStartTargetItem(target));
+                        ContentPanel.Controls.Add(new HeadStartTargetItem(m_job.Type, target));
                     }
                 }
             }

@@ -96,7 +96,7 @@ namespace SybeVan.ImageManager.Client.Controls {
 			List<HeadStartJobViewItem> items = new List<HeadStartJobViewItem>( );
 
 			foreach( HeadStartJobViewItem item in view.Items )
-				if( item.Job.State == HeadStartState.Error )
+				if( item.Job.State == HeadStartState.Failure )
 					items.Add( item );
 
 			return items;
@@ -127,7 +127,7 @@ namespace SybeVan.ImageManager.Client.Controls {
 			HeaderLabel.Appearance.Image        = Properties.Resources.HeadStart_Finalizing_16x16;
 		else if( jobState == HeadStartState.Finalized )
 			HeaderLabel.Appearance.Image        = Properties.Resources.HeadStart_Finalized_16x16;
-		else if( jobState == HeadStartState.Error )
+		else if( jobState == HeadStartState.Failure )
 			HeaderLabel.Appearance.Image        = Properties.Resources.HeadStart_Failure_16x16;
 		else
 			HeaderLabel.Appearance.Image        = Properties.Resources.HeadStart_16x16;
@@ -142,7 +142,7 @@ namespace SybeVan.ImageManager.Client.Controls {
 		// Rows are rebuilt from scratch in target order; a job with no targets leaves an empty
 		// table, and Render shrinks the item to match.
 		TargetsListView.Items.Clear( );
-		TargetsListView.Items.AddRange( m_job.Targets.ConvertAll<HeadStartTargetListViewItem>( ( HeadStartTarget t ) => { return new HeadStartTargetListViewItem( t ); } ).ToArray( ) );
+		TargetsListView.Items.AddRange( m_job.Targets.ConvertAll<HeadStartTargetListViewItem>( ( HeadStartTarget t ) => { return new HeadStartTargetListViewItem( m_job, t ); } ).ToArray( ) );
 
 		Render( );
 	}

@@ -110,7 +110,7 @@ namespace SybeVan.ImageManager.Client.Controls
         void RefreshToolbar()
         {
             HeadStartJobViewItem item = this.HeadStartJobView.SelectedItem;
-            HeadStartState state = (item != null) ? item.Job.State : HeadStartState.Failed;
+            HeadStartState state = (item != null) ? item.Job.State : HeadStartState.Failure;
             bool enabled = (item != null && item.Job.IsEnabled);
             this.AddButton.SharedProps.Enabled = true;
             this.RemoveButton.SharedProps.Enabled = (item != null);
@@ -143,7 +143,7 @@ namespace SybeVan.ImageManager.Client.Controls
             this.HandleExceptions(delegate()
             {
                 HeadStartJobViewItem item = this.HeadStartJobView.SelectedItem;
-                if (MessageBox.Show(Strings.HeadStartPanel_ConfirmRemove, this.ParentForm.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                if (System.Windows.Forms.MessageBox.Show(Strings.HeadStartPanel_ConfirmRemove, this.ParentForm.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     if (this.HeadStartJobView.Items.ContainsKey(item.Job.Id.ToString()))
                     {
                         item.Job.Delete();

@@ -60,9 +60,23 @@ namespace SybeVan.ImageManager.Client.Controls
         public HeadStartTarget Target
         {
             get { return m_target; }
+            set { m_target = value; }
         }
 
         #endregion // Properties
+
+        #region Public Methods
+
+        /// <summary>
+        /// Shows the state and status of the current target (which HeadStartJobItem may have replaced).
+        /// </summary>
+        public void RefreshStatus()
+        {
+            BracketIconLabel.Image = (Image)Properties.Resources.ResourceManager.GetObject(String.Format("HeadStart_Target_{0}_9x37", m_target.State));
+            StatusLabel.Text = m_target.Status.Text;
+        }
+
+        #endregion // Public Methods
 
         #region Overrides
 

@@ -28,7 +28,7 @@ namespace SybeVan.ImageManager.Client.Controls
             m_target = target;
             Key = m_target.SourceSnapshot.Filename;
 
-            if (m_target.State == HeadStartState.Failed)
+            if (m_target.State == HeadStartState.Failure)
             {
                 Appearance.Image = Properties.Resources.Backups_Failure_16x16;
             }
@@ -52,6 +52,14 @@ namespace SybeVan.ImageManager.Client.Controls
         public HeadStartTarget Target
         {
             get { return m_target; }
+        }
+
+        /// <summary>
+        /// Shows the target's current state in the icon.
+        /// </summary>
+        public void RefreshStatus()
+        {
+            Appearance.Image = (m_target.State == HeadStartState.Failure) ? Properties.Resources.Backups_Failure_16x16 : new BackupImageIcon(m_target.SourceSnapshot).Image;
         }
 
 		public class DestinationSubItem : UltraListViewSubItem

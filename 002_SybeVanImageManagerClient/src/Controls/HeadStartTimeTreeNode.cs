@@ -1,8 +1,6 @@
 using Infragistics.Win.UltraWinTree;
 using SybeVan.ImageManager.Client.Support;
-using SybeVan.ImageManager.Client.Models;
 using SybeVan.ImageManager.Interface;
-using SybeVan.ImageManager.Client.Managers;
 using System.Drawing;
 
 namespace SybeVan.ImageManager.Client.Controls

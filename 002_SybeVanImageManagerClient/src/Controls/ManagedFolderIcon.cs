@@ -13,7 +13,7 @@ namespace SybeVan.ImageManager.Client.Controls
 
 		public static string GetResourceId(ManagedFolder folder, bool hasRunningActivities, ManagedFolderIconResolution resolution)
 		{
-			if (folder.FolderType == FolderType.Store)
+			if (folder.FolderType == FolderType.StoreParent)
 			{
 				switch (folder.State)
 				{

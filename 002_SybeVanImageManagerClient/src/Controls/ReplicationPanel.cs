@@ -256,9 +256,9 @@ namespace SybeVan.ImageManager.Client.Controls
 
                                      // Make sure they mean it.
                                      if (
-                                         MessageBox.Show(ParentForm,
+                                         System.Windows.Forms.MessageBox.Show(ParentForm,
                                                          string.Format(Strings.ReplicationPanel_ConfirmRemove,
-                                                                       item.Target.Path), ParentForm.Text,
+                                                                       item.Target.FullPath), ParentForm.Text,
                                                          MessageBoxButtons.YesNo, MessageBoxIcon.Warning) ==
                                          DialogResult.Yes &&
                                          TargetsListView.Items.Contains(item))

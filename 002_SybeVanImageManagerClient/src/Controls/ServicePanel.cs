@@ -25,7 +25,8 @@ namespace SybeVan.ImageManager.Client.Controls
          Success,
          Failure,
          Disabled,
-         Unknown
+         Unknown,
+         Warning
       }
 
       private PanelState m_state;

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win;
-using SybeVan.ImageManager.Client.Localization;
 
 namespace SybeVan.ImageManager.Client.Controls
 {

@@ -85,7 +85,7 @@ namespace SybeVan.ImageManager.Client.Controls
 		{
 			HandleExceptions(new MethodInvoker(() =>
 			{
-				MessageBox.Show(ParentForm, "This feature is not yet implemented.");
+				System.Windows.Forms.MessageBox.Show(ParentForm, "This feature is not yet implemented.");
 			}));
 		}
 
@@ -93,7 +93,8 @@ namespace SybeVan.ImageManager.Client.Controls
 		{
 			HandleExceptions(new MethodInvoker(() =>
 			{
-				new VerificationSettingsForm(m_service.Policy).ShowDialog(ParentForm);
+				// The agent reports no default throttle, so the form shows full speed (100%) when there is no override.
+				new VerificationSettingsForm(m_service.Policy, 100).ShowDialog(ParentForm);
 			}));
 		}
 

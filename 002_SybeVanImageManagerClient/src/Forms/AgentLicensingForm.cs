@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SybeVan.ImageManager.Client.ActivationWebService;
-using SybeVan.ImageManager.Client.Common;
 using SybeVan.ImageManager.Client.Controls;
 using SybeVan.ImageManager.Client.Properties;
 using SybeVan.ImageManager.Client.Support;

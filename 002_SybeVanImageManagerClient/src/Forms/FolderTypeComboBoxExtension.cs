@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using SybeVan.ImageManager.Client.Common;
 using SybeVan.ImageManager.Interface;
 
 namespace SybeVan.ImageManager.Client.Forms

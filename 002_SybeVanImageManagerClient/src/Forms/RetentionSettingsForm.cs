@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SybeVan.ImageManager.Client.Support;
-using SybeVan.ImageManager.Client.Support.Iw;
 using SybeVan.ImageManager.Interface;
 
 namespace SybeVan.ImageManager.Client.Forms

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinListView;
+using SybeVan.ImageManager.Client.Controls;
 
 namespace SybeVan.ImageManager.Client.Support {
     public class SelectionPreserver {
@@ -21,6 +22,17 @@ namespace SybeVan.ImageManager.Client.Support {
 
                 listView.SelectedItems.Add(listView.Items[toSelect]);
                 listView.SelectedItems.First.Activate();
+            }
+        }
+
+        public SelectionPreserver(HeadStartJobView jobView, MethodInvoker action) {
+            String key = jobView.SelectedItem != null ? jobView.SelectedItem.Key : String.Empty;
+            int index = jobView.SelectedItem != null ? jobView.SelectedIndex : 0;
+            action.Invoke();
+
+            if (jobView.Items.Count > 0) {
+                HeadStartJobViewItem item = jobView.Items.Find(i => i.Key == key);
+                jobView.SelectedItem = item ?? jobView.Items[Math.Min(index, jobView.Items.Count - 1)];
             }
         }
     }

@@ -1,0 +1,12 @@
+namespace SybeVan.ImageManager.Client.Controls
+{
+    /// <summary>
+    /// Icon sizes of HeadStartIcon; a member's name is pasted into the resource name it builds.
+    /// </summary>
+    public enum HeadStartIconResolution
+    {
+        _16x16,
+        _24x24,
+        _48x48
+    }
+}
