@@ -773,7 +773,7 @@ namespace Infragistics.Win.UltraWinListView
                     textRect.Width -= 12;
                 }
                 data.TextTrimming = TextTrimming.EllipsisCharacter;
-                data.DrawImageAndText(g, textRect, cell.Column.Text, Font, ForeColor, Enabled, false, false,
+                data.DrawImageAndText(g, textRect, cell.Column.Text, Font, SystemColors.ControlText, Enabled, false, false,
                     new Size(ImageSize, ImageSize), HAlign.Left, VAlign.Middle);
             }
             using (Pen pen = new Pen(SystemColors.ControlDark))
@@ -835,9 +835,10 @@ namespace Infragistics.Win.UltraWinListView
                     g.FillRectangle(brush, highlight);
                 }
             }
+            // Text colours come from the appearances, not from a parent's ForeColor the control would inherit.
             Color fore = selected && Focused ? SystemColors.HighlightText
                 : !own.ForeColor.IsEmpty ? own.ForeColor
-                : !back.ForeColor.IsEmpty ? back.ForeColor : ForeColor;
+                : !back.ForeColor.IsEmpty ? back.ForeColor : SystemColors.WindowText;
             foreach (Cell cell in cells)
             {
                 Rectangle cellRect = new Rectangle(cell.Left + 2, r.Y, cell.Width - 4, r.Height);
