@@ -35,5 +35,22 @@ namespace SybeVan.ImageManager.Service.Tests
             Assert.Contains("C_VOL-b001-i001.spi removed from database", service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today));
             service.Manager.DeletePolicy(policy);
         }
+
+        [Fact]
+        public void AnImageRenamedInAManagedFolderIsCataloguedUnderItsNewName()
+        {
+            string folder = service.NewFolder();
+            ImageManagerPolicy policy = service.AddPolicy(folder);
+            Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today).Contains("Watch thread started"), 20));
+            string full = ImageFolder.Full(folder, "C_VOL-b001.spf", DateTime.Now.AddHours(-1));
+            Assert.True(ServiceFixture.WaitFor(() => ImageFolder.Entry(policy.policyGuid, "C_VOL-b001.spf") != null, 30));
+
+            // a rename(2), as mv or a file share makes it (Mono's File.Move links and unlinks instead: see the README)
+            ServiceFixture.Run("/bin/mv", "\"" + full + "\" \"" + Path.Combine(folder, "C_VOL-b002.spf") + "\"");
+            Assert.True(ServiceFixture.WaitFor(() => ImageFolder.Entry(policy.policyGuid, "C_VOL-b002.spf") != null, 30));
+            Assert.Null(ImageFolder.Entry(policy.policyGuid, "C_VOL-b001.spf"));
+            Assert.Contains("C_VOL-b001.spf renamed to C_VOL-b002.spf", service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today));
+            service.Manager.DeletePolicy(policy);
+        }
     }
 }

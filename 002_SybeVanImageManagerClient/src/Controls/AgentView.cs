@@ -174,6 +174,7 @@ namespace SybeVan.ImageManager.Client.Controls
 			FoldersListView.Items.Clear();
 			ContentSplitter.Visible = true;
 			ContentSplitter.BringToFront();
+			ContentSplitter.SplitterDistance = 180;
 			WaitControl.Visible = false;
 			RefreshContents();
 			if (AgentChanged != null)
@@ -376,7 +377,7 @@ namespace SybeVan.ImageManager.Client.Controls
 			ContentSplitter.Orientation = Orientation.Horizontal;
 			ContentSplitter.Panel1.Controls.Add(FoldersListView);
 			ContentSplitter.Panel2.Controls.Add(ServiceTabControl);
-			ContentSplitter.SplitterDistance = 160;
+			ContentSplitter.FixedPanel = FixedPanel.Panel1;
 			ContentSplitter.Visible = false;
 			//
 			// AgentView

@@ -44,13 +44,15 @@ namespace SybeVan.ImageManager.Client.Forms
             this.EnableConsolidationCheckBox.Name = "EnableConsolidationCheckBox";
             this.EnableConsolidationCheckBox.Size = new System.Drawing.Size(380, 20);
             this.EnableConsolidationCheckBox.TabIndex = 0;
-            this.EnableConsolidationCheckBox.Text = "Consolidate the image files of this folder daily, weekly and monthly";
+            this.EnableConsolidationCheckBox.Text = "Consolidate the image files of this folder";
             // 
             // ConsolidationSettingsForm
             // 
             this.ClientSize = new System.Drawing.Size(412, 110);
-            this.OkButton.Location = new System.Drawing.Point(244, 12);
-            this.CancelButton_.Location = new System.Drawing.Point(325, 12);
+            // The button panel takes its docked width first, so the buttons keep where they are put.
+            this.ButtonPanel.Width = this.ClientSize.Width - this.Padding.Horizontal;
+            this.OkButton.Location = new System.Drawing.Point(236, 12);
+            this.CancelButton_.Location = new System.Drawing.Point(317, 12);
             this.Controls.Add(this.EnableConsolidationCheckBox);
             this.Name = "ConsolidationSettingsForm";
             this.Text = "Consolidation Settings";

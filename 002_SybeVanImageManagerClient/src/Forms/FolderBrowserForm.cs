@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using SybeVan.ImageManager.Interface;
 
@@ -11,6 +12,7 @@ namespace SybeVan.ImageManager.Client.Forms
 	public class FolderBrowserForm : SettingsForm
 	{
 		private IAgent2 m_agent;
+		private string m_selectedPath;
 		private TreeView FoldersTreeView;
 
 		public FolderBrowserForm(IAgent agent)
@@ -24,11 +26,10 @@ namespace SybeVan.ImageManager.Client.Forms
 			Controls.Add(FoldersTreeView);
 			FoldersTreeView.BringToFront();
 			ClientSize = new System.Drawing.Size(380, 420);
-			OkButton.Location = new System.Drawing.Point(ButtonPanel.Width - 170, 12);
 			OkButton.Enabled = false;
-			CancelButton_.Location = new System.Drawing.Point(ButtonPanel.Width - 87, 12);
 			Text = "Start Managing Folder";
 			LoadSettings += FolderBrowserForm_LoadSettings;
+			SaveSettings += FolderBrowserForm_SaveSettings;
 		}
 
 		/// <summary>
@@ -36,7 +37,12 @@ namespace SybeVan.ImageManager.Client.Forms
 		/// </summary>
 		public string SelectedPath
 		{
-			get { return FoldersTreeView.SelectedNode == null ? null : (string)FoldersTreeView.SelectedNode.Tag; }
+			get { return m_selectedPath; }
+		}
+
+		private void FolderBrowserForm_SaveSettings(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			m_selectedPath = (string)FoldersTreeView.SelectedNode.Tag;
 		}
 
 		private void FolderBrowserForm_LoadSettings(object sender, EventArgs e)
@@ -65,7 +71,9 @@ namespace SybeVan.ImageManager.Client.Forms
 			HandleExceptions(delegate
 			{
 				e.Node.Nodes.Clear();
-				foreach (string directory in m_agent.GetDirectories((string)e.Node.Tag))
+				List<string> directories = m_agent.GetDirectories((string)e.Node.Tag);
+				directories.Sort(StringComparer.OrdinalIgnoreCase);
+				foreach (string directory in directories)
 				{
 					e.Node.Nodes.Add(NewNode(System.IO.Path.GetFileName(directory.TrimEnd('/', '\\')), directory));
 				}

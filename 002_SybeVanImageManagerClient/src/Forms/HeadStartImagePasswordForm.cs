@@ -60,8 +60,10 @@ namespace SybeVan.ImageManager.Client.Forms
             // HeadStartImagePasswordForm
             // 
             this.ClientSize = new System.Drawing.Size(344, 104);
-            this.OkButton.Location = new System.Drawing.Point(176, 12);
-            this.CancelButton_.Location = new System.Drawing.Point(257, 12);
+            // The button panel takes its docked width first, so the buttons keep where they are put.
+            this.ButtonPanel.Width = this.ClientSize.Width - this.Padding.Horizontal;
+            this.OkButton.Location = new System.Drawing.Point(168, 12);
+            this.CancelButton_.Location = new System.Drawing.Point(249, 12);
             this.Controls.Add(this.PasswordLabel);
             this.Controls.Add(this.PasswordTextEditor);
             this.Name = "HeadStartImagePasswordForm";

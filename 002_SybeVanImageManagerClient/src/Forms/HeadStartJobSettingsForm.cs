@@ -333,8 +333,10 @@ namespace SybeVan.ImageManager.Client.Forms
             // HeadStartJobSettingsForm
             // 
             this.ClientSize = new System.Drawing.Size(484, 356);
-            this.OkButton.Location = new System.Drawing.Point(316, 12);
-            this.CancelButton_.Location = new System.Drawing.Point(397, 12);
+            // The button panel takes its docked width first, so the buttons keep where they are put.
+            this.ButtonPanel.Width = this.ClientSize.Width - this.Padding.Horizontal;
+            this.OkButton.Location = new System.Drawing.Point(308, 12);
+            this.CancelButton_.Location = new System.Drawing.Point(389, 12);
             this.Controls.Add(this.NameLabel);
             this.Controls.Add(this.NameTextEditor);
             this.Controls.Add(this.TypeLabel);

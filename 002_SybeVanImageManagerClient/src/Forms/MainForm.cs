@@ -71,20 +71,28 @@ namespace SybeVan.ImageManager.Client.Forms
 		}
 
 		/// <summary>
-		/// Cancel on a login goes back to a connected agent, or closes the window when there is none.
+		/// Cancel on a login goes back to another agent (a connected one first), or closes the window
+		/// when there is none.
 		/// </summary>
 		private void AgentView_CancelClicked(object sender, EventArgs e)
 		{
+			AgentView other = null;
 			foreach (UltraExplorerBarItem item in AgentsGroup.Items)
 			{
 				AgentView view = ((AgentExplorerBarItem)item).View;
-				if (view.Agent != null)
+				if (view != sender && (other == null || other.Agent == null))
 				{
-					ShowView(view);
-					return;
+					other = view;
 				}
 			}
-			Close();
+			if (other == null)
+			{
+				Close();
+			}
+			else
+			{
+				ShowView(other);
+			}
 		}
 
 		#endregion
@@ -190,7 +198,9 @@ namespace SybeVan.ImageManager.Client.Forms
 				case "FolderSettings":
 					ManagedFolder settings = agent.FindFolder(folder.Id);
 					settings.Agent = agent;
-					if (PropertiesForm.Edit(this, settings, "Folder Settings"))
+					// The folder's own settings, without its identity and the figures the agent measures.
+					if (PropertiesForm.Edit(this, settings, "Folder Settings", "Description", "Priority", "RequiresAuthentication",
+						"Credentials", "ImagePassword", "FolderType", "AutoManageChildFolders"))
 					{
 						settings.Save();
 					}

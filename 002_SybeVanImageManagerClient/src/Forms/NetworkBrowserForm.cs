@@ -111,8 +111,10 @@ namespace SybeVan.ImageManager.Client.Forms
             // NetworkBrowserForm
             // 
             this.ClientSize = new System.Drawing.Size(340, 300);
-            this.OkButton.Location = new System.Drawing.Point(172, 12);
-            this.CancelButton_.Location = new System.Drawing.Point(253, 12);
+            // The button panel takes its docked width first, so the buttons keep where they are put.
+            this.ButtonPanel.Width = this.ClientSize.Width - this.Padding.Horizontal;
+            this.OkButton.Location = new System.Drawing.Point(164, 12);
+            this.CancelButton_.Location = new System.Drawing.Point(245, 12);
             this.Controls.Add(this.ComputersListView);
             this.Name = "NetworkBrowserForm";
             this.Text = "Find Computer";

@@ -175,8 +175,10 @@ namespace SybeVan.ImageManager.Client.Forms
             // ReplicationTargetSettingsForm
             // 
             this.ClientSize = new System.Drawing.Size(444, 190);
-            this.OkButton.Location = new System.Drawing.Point(276, 12);
-            this.CancelButton_.Location = new System.Drawing.Point(357, 12);
+            // The button panel takes its docked width first, so the buttons keep where they are put.
+            this.ButtonPanel.Width = this.ClientSize.Width - this.Padding.Horizontal;
+            this.OkButton.Location = new System.Drawing.Point(268, 12);
+            this.CancelButton_.Location = new System.Drawing.Point(349, 12);
             this.Controls.Add(this.NameLabel);
             this.Controls.Add(this.NameTextEditor);
             this.Controls.Add(this.DestinationLabel);

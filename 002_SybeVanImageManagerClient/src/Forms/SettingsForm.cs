@@ -18,6 +18,7 @@ namespace SybeVan.ImageManager.Client.Forms
         protected Panel ButtonPanel;
         protected Button OkButton;
         protected Button CancelButton_;
+        private DialogResult m_okResult;
 
         #endregion
 
@@ -55,6 +56,10 @@ namespace SybeVan.ImageManager.Client.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // Mono closes a modal form as soon as the OK button sets its DialogResult, before the
+            // input is saved, so OK closes the form itself once saving succeeded.
+            m_okResult = OkButton.DialogResult;
+            OkButton.DialogResult = DialogResult.None;
             HandleExceptions(delegate()
             {
                 if (LoadSettings != null)
@@ -80,9 +85,9 @@ namespace SybeVan.ImageManager.Client.Forms
                 }
                 saved = !args.Cancel;
             });
-            if (!saved)
+            if (saved)
             {
-                DialogResult = DialogResult.None;
+                DialogResult = m_okResult;
             }
         }
 
@@ -120,6 +125,7 @@ namespace SybeVan.ImageManager.Client.Forms
             // 
             this.OkButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.OkButton.DialogResult = DialogResult.OK;
+            this.OkButton.Location = new System.Drawing.Point(122, 12);
             this.OkButton.Name = "OkButton";
             this.OkButton.Size = new System.Drawing.Size(75, 26);
             this.OkButton.TabIndex = 0;
@@ -130,6 +136,7 @@ namespace SybeVan.ImageManager.Client.Forms
             // 
             this.CancelButton_.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.CancelButton_.DialogResult = DialogResult.Cancel;
+            this.CancelButton_.Location = new System.Drawing.Point(205, 12);
             this.CancelButton_.Name = "CancelButton_";
             this.CancelButton_.Size = new System.Drawing.Size(75, 26);
             this.CancelButton_.TabIndex = 1;

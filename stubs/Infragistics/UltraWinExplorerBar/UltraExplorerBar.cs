@@ -510,32 +510,19 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public int Indent { get; set; }
     }
 
-    public class UltraExplorerBarGroupsCollection : IEnumerable
+    public class UltraExplorerBarGroupsCollection : KeyedList<UltraExplorerBarGroup>
     {
         private readonly UltraExplorerBar bar;
-        private readonly List<UltraExplorerBarGroup> groups = new List<UltraExplorerBarGroup>();
 
         internal UltraExplorerBarGroupsCollection(UltraExplorerBar bar)
+            : base("group", delegate(UltraExplorerBarGroup g) { return g.Key; })
         {
             this.bar = bar;
         }
 
         public UltraExplorerBarGroup this[int index]
         {
-            get { return groups[index]; }
-        }
-
-        public UltraExplorerBarGroup this[string key]
-        {
-            get
-            {
-                UltraExplorerBarGroup group = groups.Find(delegate(UltraExplorerBarGroup g) { return g.Key == key; });
-                if (group == null)
-                {
-                    throw new KeyNotFoundException("No group with the key '" + key + "'.");
-                }
-                return group;
-            }
+            get { return List[index]; }
         }
 
         public void AddRange(UltraExplorerBarGroup[] groups)
@@ -543,43 +530,20 @@ namespace Infragistics.Win.UltraWinExplorerBar
             foreach (UltraExplorerBarGroup group in groups)
             {
                 group.bar = bar;
-                this.groups.Add(group);
+                List.Add(group);
             }
             bar.OnContentChanged();
         }
-
-        internal List<UltraExplorerBarGroup> List
-        {
-            get { return groups; }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return groups.GetEnumerator();
-        }
     }
 
-    public class UltraExplorerBarItemsCollection : IEnumerable
+    public class UltraExplorerBarItemsCollection : KeyedList<UltraExplorerBarItem>
     {
         private readonly UltraExplorerBarGroup group;
-        private readonly List<UltraExplorerBarItem> items = new List<UltraExplorerBarItem>();
 
         internal UltraExplorerBarItemsCollection(UltraExplorerBarGroup group)
+            : base("item", delegate(UltraExplorerBarItem i) { return i.Key; })
         {
             this.group = group;
-        }
-
-        public UltraExplorerBarItem this[string key]
-        {
-            get
-            {
-                UltraExplorerBarItem item = items.Find(delegate(UltraExplorerBarItem i) { return i.Key == key; });
-                if (item == null)
-                {
-                    throw new KeyNotFoundException("No item with the key '" + key + "'.");
-                }
-                return item;
-            }
         }
 
         public void AddRange(UltraExplorerBarItem[] items)
@@ -587,19 +551,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
             foreach (UltraExplorerBarItem item in items)
             {
                 item.group = group;
-                this.items.Add(item);
+                List.Add(item);
             }
             group.Changed();
-        }
-
-        internal List<UltraExplorerBarItem> List
-        {
-            get { return items; }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return items.GetEnumerator();
         }
     }
 }

@@ -132,34 +132,14 @@ namespace Infragistics.Win.UltraWinListView
         }
     }
 
-    public class UltraListViewSubItemColumnsCollection : IEnumerable
+    public class UltraListViewSubItemColumnsCollection : KeyedList<UltraListViewSubItemColumn>
     {
         private readonly UltraListView owner;
-        private readonly List<UltraListViewSubItemColumn> columns = new List<UltraListViewSubItemColumn>();
 
         internal UltraListViewSubItemColumnsCollection(UltraListView owner)
+            : base("column", delegate(UltraListViewSubItemColumn c) { return c.Key; })
         {
             this.owner = owner;
-        }
-
-        internal List<UltraListViewSubItemColumn> List
-        {
-            get { return columns; }
-        }
-
-        public UltraListViewSubItemColumn this[string key]
-        {
-            get
-            {
-                foreach (UltraListViewSubItemColumn column in columns)
-                {
-                    if (column.Key == key)
-                    {
-                        return column;
-                    }
-                }
-                throw new ArgumentException("No column with the key '" + key + "'.", "key");
-            }
         }
 
         /// <summary>Adds the columns; a sub-item array given to an item is matched to these columns by position.</summary>
@@ -167,21 +147,16 @@ namespace Infragistics.Win.UltraWinListView
         {
             foreach (UltraListViewSubItemColumn column in columns)
             {
-                column.index = this.columns.Count;
+                column.index = List.Count;
                 column.owner = owner;
                 owner.WatchAppearance(null, column.HeaderAppearance);
-                this.columns.Add(column);
+                List.Add(column);
                 if (column.Sorting != Sorting.None)
                 {
                     owner.OnColumnSortingChanged(column);
                 }
             }
             owner.OnContentChanged();
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return columns.GetEnumerator();
         }
     }
 }

@@ -32,57 +32,34 @@ namespace Infragistics.Win.UltraWinListView
         }
     }
 
-    public class UltraListViewGroupsCollection : IEnumerable
+    public class UltraListViewGroupsCollection : KeyedList<UltraListViewGroup>
     {
         private readonly UltraListView owner;
-        private readonly List<UltraListViewGroup> groups = new List<UltraListViewGroup>();
 
         internal UltraListViewGroupsCollection(UltraListView owner)
+            : base("group", delegate(UltraListViewGroup g) { return g.Key; })
         {
             this.owner = owner;
-        }
-
-        internal List<UltraListViewGroup> List
-        {
-            get { return groups; }
-        }
-
-        public UltraListViewGroup this[string key]
-        {
-            get
-            {
-                UltraListViewGroup group = groups.Find(delegate(UltraListViewGroup g) { return g.Key == key; });
-                if (group == null)
-                {
-                    throw new ArgumentException("No group with the key '" + key + "'.", "key");
-                }
-                return group;
-            }
         }
 
         public UltraListViewGroup Add(UltraListViewGroup group)
         {
             group.owner = owner;
-            groups.Add(group);
+            List.Add(group);
             owner.OnContentChanged();
             return group;
         }
 
         public bool Exists(string key)
         {
-            return groups.Exists(delegate(UltraListViewGroup g) { return g.Key == key; });
+            return Find(key) != null;
         }
 
         /// <summary>Puts the groups (and so their headers) in the comparer's order.</summary>
         public void Sort(IComparer comparer)
         {
-            groups.Sort(delegate(UltraListViewGroup x, UltraListViewGroup y) { return comparer.Compare(x, y); });
+            List.Sort(delegate(UltraListViewGroup x, UltraListViewGroup y) { return comparer.Compare(x, y); });
             owner.OnContentChanged();
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return groups.GetEnumerator();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             appearance = new AppearanceSlot(OnAppearanceChanged);
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
-                | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+                | ControlStyles.ResizeRedraw | ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
             BackColor = SystemColors.Window;
         }
 

@@ -286,30 +286,16 @@ namespace Infragistics.Win.UltraWinToolbars
         }
     }
 
-    public class ToolsCollection : IEnumerable
+    public class ToolsCollection : KeyedList<ToolBase>
     {
-        private readonly List<ToolBase> tools = new List<ToolBase>();
         private readonly UltraToolbar toolbar;
         private readonly UltraToolbarsManager manager;
 
         internal ToolsCollection(UltraToolbar toolbar, UltraToolbarsManager manager)
+            : base("tool", delegate(ToolBase t) { return t.Key; })
         {
             this.toolbar = toolbar;
             this.manager = manager;
-        }
-
-        /// <summary>The (first) tool with the key.</summary>
-        public ToolBase this[string key]
-        {
-            get
-            {
-                ToolBase tool = Find(key);
-                if (tool == null)
-                {
-                    throw new KeyNotFoundException("No tool with the key '" + key + "'.");
-                }
-                return tool;
-            }
         }
 
         public void AddRange(ToolBase[] tools)
@@ -324,28 +310,13 @@ namespace Infragistics.Win.UltraWinToolbars
                 {
                     tool.manager = manager;
                 }
-                this.tools.Add(tool);
+                List.Add(tool);
             }
             UltraToolbarsManager m = manager ?? toolbar.manager;
             if (m != null)
             {
                 m.OnToolChanged();
             }
-        }
-
-        internal ToolBase Find(string key)
-        {
-            return tools.Find(delegate(ToolBase t) { return t.Key == key; });
-        }
-
-        internal List<ToolBase> List
-        {
-            get { return tools; }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return tools.GetEnumerator();
         }
     }
 

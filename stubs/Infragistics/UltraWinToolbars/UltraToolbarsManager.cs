@@ -144,27 +144,14 @@ namespace Infragistics.Win.UltraWinToolbars
         public int DockedRow { get; set; }
     }
 
-    public class ToolbarsCollection : IEnumerable
+    public class ToolbarsCollection : KeyedList<UltraToolbar>
     {
         private readonly UltraToolbarsManager manager;
-        private readonly List<UltraToolbar> toolbars = new List<UltraToolbar>();
 
         internal ToolbarsCollection(UltraToolbarsManager manager)
+            : base("toolbar", delegate(UltraToolbar t) { return t.Key; })
         {
             this.manager = manager;
-        }
-
-        public UltraToolbar this[string key]
-        {
-            get
-            {
-                UltraToolbar toolbar = toolbars.Find(delegate(UltraToolbar t) { return t.Key == key; });
-                if (toolbar == null)
-                {
-                    throw new KeyNotFoundException("No toolbar with the key '" + key + "'.");
-                }
-                return toolbar;
-            }
         }
 
         public void AddRange(UltraToolbar[] toolbars)
@@ -172,19 +159,9 @@ namespace Infragistics.Win.UltraWinToolbars
             foreach (UltraToolbar toolbar in toolbars)
             {
                 toolbar.manager = manager;
-                this.toolbars.Add(toolbar);
+                List.Add(toolbar);
             }
             manager.OnToolChanged();
-        }
-
-        internal List<UltraToolbar> List
-        {
-            get { return toolbars; }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return toolbars.GetEnumerator();
         }
     }
 

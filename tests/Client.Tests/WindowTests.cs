@@ -1,0 +1,455 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinExplorerBar;
+using SybeVan.ImageManager.Client.Controls;
+using SybeVan.ImageManager.Client.Forms;
+using SybeVan.ImageManager.Interface;
+using Xunit;
+using ListView = SybeVan.ImageManager.Client.Controls.ListView;
+using MessageBox = SybeVan.ImageManager.Client.Forms.MessageBox;
+
+namespace Client.Tests
+{
+	/// <summary>
+	/// Jobs C1-C12 through the client's main window, on a UI thread of their own, against the agent stand-in.
+	/// </summary>
+	public class WindowTests : IClassFixture<AgentStandInFixture>
+	{
+		readonly AgentStandInFixture m_agent;
+
+		public WindowTests(AgentStandInFixture agent)
+		{
+			m_agent = agent;
+		}
+
+		#region Helpers
+
+		/// <summary>Runs the test body on an STA thread and rethrows its failure.</summary>
+		[ThreadStatic] static Exception s_shownError;
+
+		static void OnUiThread(Action body)
+		{
+			Exception error = null;
+			Thread thread = new Thread(() =>
+			{
+				try { body(); }
+				catch (Exception e) { error = e; }
+				error = s_shownError ?? error;
+			});
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			thread.Join();
+			if (error != null)
+				ExceptionDispatchInfo.Capture(error).Throw();
+		}
+
+		static void WaitFor(Func<bool> condition)
+		{
+			DateTime until = DateTime.Now.AddSeconds(30);
+			while (!condition())
+			{
+				if (DateTime.Now > until)
+					throw new TimeoutException();
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
+		/// <summary>Acts on the next shown T (a modal dialog) from inside its message loop.</summary>
+		static void WhenShown<T>(Action<T> act) where T : Form
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null)
+					return;
+				timer.Stop();
+				timer.Dispose();
+				try { act(form); }
+				catch (Exception e) { s_shownError = s_shownError ?? e; form.Close(); }
+			};
+			timer.Start();
+		}
+
+		static T Find<T>(Control root, string name = null) where T : Control
+		{
+			foreach (Control child in root.Controls)
+			{
+				if (child is T && (name == null || child.Name == name))
+					return (T)child;
+				T found = Find<T>(child, name);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		static void Click(UltraExplorerBar bar, string key)
+		{
+			UltraExplorerBarItem item = bar.Groups[0].Items[key];
+			typeof(UltraExplorerBar).GetMethod("OnItemClick", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(bar, new object[] { new ItemEventArgs(item) });
+		}
+
+		/// <summary>A private field of the control, such as a designer's list view.</summary>
+		static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		static void Click(ServicePanel panel, string tool)
+		{
+			Infragistics.Win.UltraWinToolbars.ToolBase button = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(panel, "ToolbarsManager")
+				.Toolbars["ActionsToolbar"].Tools[tool];
+			typeof(Infragistics.Win.UltraWinToolbars.ToolBase).GetMethod("RaiseToolClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, null);
+		}
+
+		static void ClickOk(Form form)
+		{
+			Find<Button>(form, "OkButton").PerformClick();
+		}
+
+		static string NewFolder()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "WindowTests", Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(path);
+			return path;
+		}
+
+		/// <summary>A managed folder on the agent, with a full and an incremental image on the given day.</summary>
+		ManagedFolder NewManagedFolder(DateTime? imagesOn = null)
+		{
+			string path = NewFolder();
+			if (imagesOn.HasValue)
+			{
+				foreach (string name in new[] { "C_VOL-b001.spf", "C_VOL-b001-i001.spi" })
+				{
+					File.WriteAllBytes(Path.Combine(path, name), new byte[100]);
+					File.SetLastWriteTime(Path.Combine(path, name), name.EndsWith(".spi") ? imagesOn.Value.AddHours(1) : imagesOn.Value);
+				}
+			}
+			IAgent agent = m_agent.Login(AgentStandInFixture.Password);
+			ManagedFolder folder = new ManagedFolder(agent) { Path = path };
+			folder.Save();
+			return folder;
+		}
+
+		MainForm Open()
+		{
+			MainForm form = new MainForm();
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		AgentLoginControl TypeLogin(MainForm form, string password)
+		{
+			AgentLoginControl login = Find<AgentLoginControl>(form);
+			login.Host = "localhost";
+			login.Port = m_agent.Port;
+			Find<Control>(login, "PasswordTextEditor").Text = password;
+			((IButtonControl)Find<Control>(login, "ConnectButton")).PerformClick();
+			return login;
+		}
+
+		MainForm LogIn()
+		{
+			MainForm form = Open();
+			TypeLogin(form, AgentStandInFixture.Password);
+			WaitFor(() => form.View.Agent != null);
+			return form;
+		}
+
+		static FolderListViewItem Select(MainForm form, ManagedFolder folder)
+		{
+			FolderListViewItem item = form.View.FolderList.Items.Cast<FolderListViewItem>().Single(i => i.Folder.Id == folder.Id);
+			form.View.FolderList.SelectedItems.Clear();
+			form.View.FolderList.SelectedItems.Add(item);
+			Application.DoEvents();
+			return item;
+		}
+
+		static UltraExplorerBar Bar(MainForm form, string name)
+		{
+			return Find<UltraExplorerBar>(form, name);
+		}
+
+		#endregion
+
+		[Fact]
+		public void C1_Login_EmptyServerKeepsConnectDisabled_WrongPasswordBringsTheLoginBackWithTheMessage()
+		{
+			OnUiThread(() =>
+			{
+				using (MainForm form = Open())
+				{
+					AgentLoginControl login = Find<AgentLoginControl>(form);
+					login.Host = "  ";
+					Assert.False(Find<Control>(login, "ConnectButton").Enabled);
+
+					TypeLogin(form, "wrong");
+					Control message = Find<Control>(login, "MessageLabel");
+					WaitFor(() => login.Visible && message.Visible);
+					Assert.Null(form.View.Agent);
+					Assert.False(string.IsNullOrEmpty(message.Text));
+				}
+			});
+		}
+
+		[Fact]
+		public void C2_FolderList_AfterLogin_ShowsTheManagedFoldersUnderTheAgentsName()
+		{
+			ManagedFolder folder = NewManagedFolder();
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Assert.Contains(form.View.FolderList.Items.Cast<FolderListViewItem>(), i => i.Folder.Path == folder.Path);
+					UltraExplorerBarItem agentItem = Bar(form, "AgentsExplorerBar").Groups[0].Items.Cast<UltraExplorerBarItem>().Single();
+					Assert.Equal("localhost : " + m_agent.Port, agentItem.Text);
+				}
+			});
+		}
+
+		[Fact]
+		public void C3_Manage_AddsThePickedFolder_Unmanage_RemovesIt()
+		{
+			string path = NewFolder();
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					WhenShown<FolderBrowserForm>(browser =>
+					{
+						TreeView tree = Find<TreeView>(browser);
+						TreeNodeCollection nodes = tree.Nodes;
+						TreeNode node = nodes.Cast<TreeNode>().Single(n => (string)n.Tag == "/");
+						foreach (string part in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+						{
+							node.Expand();
+							node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == part);
+						}
+						tree.SelectedNode = node;
+						ClickOk(browser);
+					});
+					Click(Bar(form, "FolderTasks"), "Manage");
+					FolderListViewItem added = form.View.FolderList.Items.Cast<FolderListViewItem>().Single(i => i.Folder.Path == path);
+
+					Select(form, added.Folder);
+					Click(Bar(form, "FolderTasks"), "Unmanage");
+					Assert.DoesNotContain(form.View.FolderList.Items.Cast<FolderListViewItem>(), i => i.Folder.Path == path);
+					Assert.DoesNotContain(form.View.Agent.ManagedFolders, f => f.Path == path);
+				}
+			});
+		}
+
+		[Fact]
+		public void C4_FolderDetails_ListsTheImagesOfTheLastWeek_AndOpensTheChainForm()
+		{
+			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-1).AddHours(8));
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Select(form, folder);
+					FolderDetailsControl details = Find<FolderDetailsControl>(form);
+					ListView snapshots = Field<ListView>(details, "SnapshotsListView");
+					Assert.Equal(2, snapshots.Items.Count);
+
+					details.GetType().GetField("clickedItem", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(details, snapshots.Items[0]);
+					Field<ToolStripMenuItem>(details, "viewChainShortestPathToolStripMenuItem").PerformClick();
+					Form chain = Application.OpenForms.OfType<ChainForm>().Single();
+					chain.Close();
+				}
+			});
+		}
+
+		[Fact]
+		public void C5_BackupsPanel_ShowsTheBackupTimesOfTheLatestDay()
+		{
+			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-2).AddHours(8));
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Select(form, folder);
+					Infragistics.Win.UltraWinListView.UltraListView times = Field<Infragistics.Win.UltraWinListView.UltraListView>(Find<BackupsPanel>(form), "BackupTimesListView");
+					Assert.Equal(2, times.Items.Count);
+				}
+			});
+		}
+
+		[Fact]
+		public void C6_VerificationSettings_SavedInItsForm_ReachTheAgent()
+		{
+			ManagedFolder folder = NewManagedFolder();
+			Assert.True(folder.FindService<IVerificationService>().Policy.VerifyNewImages);
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Select(form, folder);
+					WhenShown<VerificationSettingsForm>(settings =>
+					{
+						Find<CheckBox>(settings, "VerifyNewImagesCheckBox").Checked = false;
+						ClickOk(settings);
+					});
+					Click(Find<VerificationPanel>(form), "Settings");
+				}
+			});
+			Assert.False(folder.FindService<IVerificationService>().Policy.VerifyNewImages);
+		}
+
+		[Fact]
+		public void C7_ConsolidationSettings_SavedInItsForm_ReachTheAgent()
+		{
+			ManagedFolder folder = NewManagedFolder();
+			bool enabled = folder.FindService<IConsolidationService>().Policy.IsEnabled;
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Select(form, folder);
+					WhenShown<ConsolidationSettingsForm>(settings =>
+					{
+						Find<CheckBox>(settings, "EnableConsolidationCheckBox").Checked = !enabled;
+						ClickOk(settings);
+					});
+					Click(Find<ConsolidationPanel>(form), "Settings");
+				}
+			});
+			Assert.Equal(!enabled, folder.FindService<IConsolidationService>().Policy.IsEnabled);
+		}
+
+		[Fact]
+		public void C8_RetentionSettings_OverridingTheAgentsPolicyInItsForm_ReachTheAgent()
+		{
+			ManagedFolder folder = NewManagedFolder();
+			bool agentEnabled = folder.Agent.AgentSettings.AgentRetentionPolicy.IsEnabled;
+			Assert.Null(folder.FindService<IRetentionService>().Policy);
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Select(form, folder);
+					WhenShown<RetentionSettingsForm>(settings =>
+					{
+						Find<CheckBox>(settings, "OverrideCheckBox").Checked = true;
+						Find<CheckBox>(settings, "EnableRetentionCheckBox").Checked = !agentEnabled;
+						ClickOk(settings);
+					});
+					Click(Bar(form, "FolderTasks"), "RetentionSettings");
+				}
+			});
+			Assert.Equal(!agentEnabled, folder.FindService<IRetentionService>().Policy.IsEnabled);
+		}
+
+		[Fact]
+		public void C9_ReplicationTarget_AddedInItsDialog_AppearsInThePanel()
+		{
+			ManagedFolder folder = NewManagedFolder();
+			string destination = NewFolder();
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Select(form, folder);
+					ReplicationPanel panel = Find<ReplicationPanel>(form);
+					Assert.False(panel.HasTargets);
+					WhenShown<ReplicationTargetSettingsForm>(settings =>
+					{
+						Find<Control>(settings, "NameTextEditor").Text = "offsite";
+						Find<Control>(settings, "DestinationComboEditor").Text = destination;
+						ClickOk(settings);
+					});
+					Click(panel, "Add");
+					Assert.True(panel.HasTargets);
+				}
+			});
+			Assert.Equal(destination, folder.FindService<IReplicationService>().Targets.Single().FullPath);
+		}
+
+		[Fact]
+		public void C10_HeadStartJob_AddedInItsDialog_AppearsInThePanel_RefusedInputKeepsTheDialogOpen()
+		{
+			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-1).AddHours(8));
+			string disks = NewFolder();
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Select(form, folder);
+					HeadStartPanel panel = Find<HeadStartPanel>(form);
+					Assert.False(panel.HasJobs);
+					WhenShown<HeadStartJobSettingsForm>(settings =>
+					{
+						// Refused input (no folder) keeps the dialog open with what was typed.
+						Find<Control>(settings, "NameTextEditor").Text = "standby";
+						WhenShown<MessageBox>(box => box.Close());
+						ClickOk(settings);
+						Assert.True(settings.Visible);
+						Find<Control>(settings, "PathTextEditor").Text = disks;
+						ClickOk(settings);
+					});
+					Click(panel, "Add");
+					Assert.True(panel.HasJobs);
+				}
+			});
+			Assert.Equal("standby", folder.FindService<IHeadStartService>().FindAllJobs().Single().Name);
+		}
+
+		[Fact]
+		public void C11_Activation_IsRefused_AndTheAgentStaysUnlicensed()
+		{
+			string error = null;
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					WhenShown<AgentLicensingForm>(licensing =>
+					{
+						Find<Control>(licensing, "CustomerNameTextBox").Text = "A User";
+						Find<Control>(licensing, "OrganizationNameTextBox").Text = "An Organisation";
+						Find<Control>(licensing, "SerialNumberTextBox").Text = "SERIAL-0001";
+						WhenShown<MessageBox>(box => { error = Find<Label>(box)?.Text ?? box.Text; box.Close(); });
+						ClickOk(licensing);
+						licensing.Close();
+					});
+					Click(Bar(form, "AgentTasks"), "Licensing");
+				}
+			});
+			Assert.NotNull(error);
+			Assert.Null(m_agent.Login(AgentStandInFixture.Password).License);
+		}
+
+		[Fact]
+		public void C12_AgentTasks_SaveNotificationSettings_StartProcessing_AndDisconnect()
+		{
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					WhenShown<PropertiesForm>(settings =>
+					{
+						// Mono's grid hands out the object its rows edit.
+						((NotificationSettings)Find<PropertyGrid>(settings).SelectedObject).InactivityDaysThreshold = 12;
+						ClickOk(settings);
+					});
+					Click(Bar(form, "AgentTasks"), "NotificationSettings");
+					Click(Bar(form, "AgentTasks"), "StartProcessing");
+					Click(Bar(form, "AgentTasks"), "Disconnect");
+					Assert.Null(form.View.Agent);
+					Assert.True(Find<AgentLoginControl>(form).Visible);
+				}
+			});
+			Assert.Equal(12, m_agent.Login(AgentStandInFixture.Password).NotificationSettings.InactivityDaysThreshold);
+		}
+	}
+}
