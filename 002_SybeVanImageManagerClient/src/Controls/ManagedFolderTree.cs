@@ -26,11 +26,6 @@ namespace SybeVan.ImageManager.Client.Controls
             public ManagedFolder Folder
             {
                 get { return m_folder; }
-                set
-                {
-                    m_folder = value;
-                    Text = value.Path;
-                }
             }
 
             /// <summary>
@@ -38,16 +33,7 @@ namespace SybeVan.ImageManager.Client.Controls
             /// </summary>
             public bool HasRunningActivities
             {
-                get
-                {
-                    foreach (UltraTreeNode node in Nodes)
-                    {
-                        ActivityNode activityNode = node as ActivityNode;
-                        if (activityNode != null && activityNode.Activity.State == ActivityState.Running)
-                            return true;
-                    }
-                    return false;
-                }
+                get { return AnyActivity(a => a.State == ActivityState.Running); }
             }
 
             /// <summary>
@@ -55,19 +41,18 @@ namespace SybeVan.ImageManager.Client.Controls
             /// </summary>
             public bool IsFailing
             {
-                get
-                {
-                    if (m_folder.State == FolderState.Failure)
-                        return true;
+                get { return m_folder.State == FolderState.Failure || AnyActivity(a => a.IsFailing); }
+            }
 
-                    foreach (UltraTreeNode node in Nodes)
-                    {
-                        ActivityNode activityNode = node as ActivityNode;
-                        if (activityNode != null && activityNode.Activity.IsFailing)
-                            return true;
-                    }
-                    return false;
+            private bool AnyActivity(System.Predicate<Activity> match)
+            {
+                foreach (UltraTreeNode node in Nodes)
+                {
+                    ActivityNode activityNode = node as ActivityNode;
+                    if (activityNode != null && match(activityNode.Activity))
+                        return true;
                 }
+                return false;
             }
 
             /// <summary>
@@ -105,11 +90,6 @@ namespace SybeVan.ImageManager.Client.Controls
             public Activity Activity
             {
                 get { return m_activity; }
-                set
-                {
-                    m_activity = value;
-                    Text = value.Name;
-                }
             }
         }
     }

@@ -3,8 +3,6 @@
 // and its visible items (small image and text, hot-tracked, greyed when disabled, tool tips); clicking an enabled
 // item raises ItemClick with the item.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -527,11 +525,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         public void AddRange(UltraExplorerBarGroup[] groups)
         {
-            foreach (UltraExplorerBarGroup group in groups)
-            {
-                group.bar = bar;
-                List.Add(group);
-            }
+            AddAll(groups, delegate(UltraExplorerBarGroup g) { g.bar = bar; });
             bar.OnContentChanged();
         }
     }
@@ -548,11 +542,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         public void AddRange(UltraExplorerBarItem[] items)
         {
-            foreach (UltraExplorerBarItem item in items)
-            {
-                item.group = group;
-                List.Add(item);
-            }
+            AddAll(items, delegate(UltraExplorerBarItem i) { i.group = group; });
             group.Changed();
         }
     }

@@ -2,7 +2,6 @@
 // UltraListViewSubItemColumn and the sub-item column collection), written from the client's calls.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace Infragistics.Win.UltraWinListView
 {

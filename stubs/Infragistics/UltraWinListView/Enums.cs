@@ -62,8 +62,6 @@ namespace Infragistics.Win.UltraWinListView
 
     public delegate void ItemCheckStateChangedEventHandler(object sender, ItemCheckStateChangedEventArgs e);
 
-    public delegate void ColumnResizedEventHandler(object sender, ColumnResizedEventArgs e);
-
     public class ItemSelectionChangedEventArgs : EventArgs
     {
         private readonly UltraListViewSelectedItemsCollection selectedItems;

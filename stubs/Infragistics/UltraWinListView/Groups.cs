@@ -1,8 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinListView.UltraListViewGroup and its collection, written from the
 // client's calls: items are shown under the header of the group they are assigned to.
-using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace Infragistics.Win.UltraWinListView
 {

@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinListView
     {
         private object value;
         private string key;
-        private Appearance appearance;
+        private readonly AppearanceSlot appearance;
         private CheckState checkState;
         private bool enabled = true;
         private UltraListViewGroup group;
@@ -23,6 +23,7 @@ namespace Infragistics.Win.UltraWinListView
         {
             this.value = value;
             this.subItems = new UltraListViewSubItemsCollection(this, subItems);
+            appearance = new AppearanceSlot(delegate { Invalidate(); });
         }
 
         public object Value
@@ -40,20 +41,12 @@ namespace Infragistics.Win.UltraWinListView
         /// <summary>The item's own look (image, colours); read when painting.</summary>
         public Appearance Appearance
         {
-            get
-            {
-                if (appearance == null)
-                {
-                    appearance = new Appearance();
-                    appearance.Changed += delegate { Invalidate(); };
-                }
-                return appearance;
-            }
+            get { return (Appearance)appearance.Get(); }
         }
 
-        internal Appearance AppearanceIfAny
+        internal AppearanceBase AppearanceIfAny
         {
-            get { return appearance; }
+            get { return appearance.Value; }
         }
 
         public CheckState CheckState
@@ -148,20 +141,21 @@ namespace Infragistics.Win.UltraWinListView
     {
         /// <summary>The value the sub-item shows; sub-item classes set it directly.</summary>
         protected object itemValue;
-        private Appearance appearance;
+        private readonly AppearanceSlot appearance;
         internal UltraListViewItem item;
 
         public UltraListViewSubItem()
         {
+            appearance = new AppearanceSlot(delegate { Invalidate(); });
         }
 
         public UltraListViewSubItem(object value, Appearance appearance)
+            : this()
         {
             this.itemValue = value;
             if (appearance != null)
             {
-                this.appearance = appearance;
-                appearance.Changed += delegate { Invalidate(); };
+                this.appearance.Set(appearance);
             }
         }
 
@@ -172,20 +166,12 @@ namespace Infragistics.Win.UltraWinListView
 
         public Appearance Appearance
         {
-            get
-            {
-                if (appearance == null)
-                {
-                    appearance = new Appearance();
-                    appearance.Changed += delegate { Invalidate(); };
-                }
-                return appearance;
-            }
+            get { return (Appearance)appearance.Get(); }
         }
 
-        internal Appearance AppearanceIfAny
+        internal AppearanceBase AppearanceIfAny
         {
-            get { return appearance; }
+            get { return appearance.Value; }
         }
 
         public virtual void Dispose()

@@ -55,8 +55,6 @@ namespace Infragistics.Win.UltraWinListView
 
         public event ItemCheckStateChangedEventHandler ItemCheckStateChanged;
 
-        public event ColumnResizedEventHandler ColumnResized;
-
         public UltraListView()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
@@ -227,13 +225,9 @@ namespace Infragistics.Win.UltraWinListView
         {
         }
 
-        /// <summary>Called after the user resized a column; raises ColumnResized.</summary>
+        /// <summary>Called after the user resized a column.</summary>
         protected virtual void OnColumnResized(ColumnResizedEventArgs e)
         {
-            if (ColumnResized != null)
-            {
-                ColumnResized(this, e);
-            }
         }
 
         protected virtual void OnItemSelectionChanged(ItemSelectionChangedEventArgs e)

@@ -2,8 +2,6 @@
 // SharedProps, InstanceProps, the tool collections and the enumerations), written from the client's calls.
 // A toolbar holds tool instances; the manager's root tool of the same key holds the props they share.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
@@ -33,17 +31,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class ToolClickEventArgs : EventArgs
     {
-        private readonly ToolBase tool;
-
-        internal ToolClickEventArgs(ToolBase tool)
-        {
-            this.tool = tool;
-        }
-
-        public ToolBase Tool
-        {
-            get { return tool; }
-        }
     }
 
     public abstract class ToolBase
@@ -122,7 +109,7 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             if (ToolClick != null)
             {
-                ToolClick(this, new ToolClickEventArgs(this));
+                ToolClick(this, new ToolClickEventArgs());
             }
         }
 
@@ -300,18 +287,17 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public void AddRange(ToolBase[] tools)
         {
-            foreach (ToolBase tool in tools)
+            AddAll(tools, delegate(ToolBase t)
             {
                 if (toolbar != null)
                 {
-                    tool.toolbar = toolbar;
+                    t.toolbar = toolbar;
                 }
                 else
                 {
-                    tool.manager = manager;
+                    t.manager = manager;
                 }
-                List.Add(tool);
-            }
+            });
             UltraToolbarsManager m = manager ?? toolbar.manager;
             if (m != null)
             {

@@ -156,11 +156,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public void AddRange(UltraToolbar[] toolbars)
         {
-            foreach (UltraToolbar toolbar in toolbars)
-            {
-                toolbar.manager = manager;
-                List.Add(toolbar);
-            }
+            AddAll(toolbars, delegate(UltraToolbar t) { t.manager = manager; });
             manager.OnToolChanged();
         }
     }

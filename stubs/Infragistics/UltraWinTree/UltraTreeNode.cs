@@ -29,20 +29,10 @@ namespace Infragistics.Win.UltraWinTree
         private readonly Override nodeOverride = new Override();
         internal UltraTreeNode parent;
 
-        public UltraTreeNode()
+        public UltraTreeNode(string key, string text)
         {
             nodes = new TreeNodesCollection(this);
-        }
-
-        public UltraTreeNode(string key)
-            : this()
-        {
             Key = key;
-        }
-
-        public UltraTreeNode(string key, string text)
-            : this(key)
-        {
             Text = text;
         }
 
@@ -145,7 +135,6 @@ namespace Infragistics.Win.UltraWinTree
     public class Override
     {
         private Appearance nodeAppearance;
-        private Appearance expandedNodeAppearance;
 
         internal Override()
         {
@@ -156,17 +145,9 @@ namespace Infragistics.Win.UltraWinTree
             get { return nodeAppearance ?? (nodeAppearance = new Appearance()); }
         }
 
-        public Appearance ExpandedNodeAppearance
-        {
-            get { return expandedNodeAppearance ?? (expandedNodeAppearance = new Appearance()); }
-        }
-
         public ShowExpansionIndicator ShowExpansionIndicator { get; set; }
 
         public SortType Sort { get; set; }
-
-        /// <summary>Space above each node.</summary>
-        public int NodeSpacingBefore { get; set; }
     }
 
     /// <summary>A node's cell, as handed to sort comparers.</summary>

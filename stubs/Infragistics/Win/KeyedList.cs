@@ -36,6 +36,16 @@ namespace Infragistics.Win
             return list.Find(delegate(T t) { return keyOf(t) == key; });
         }
 
+        /// <summary>Adds the objects in order, each tied to its owner by attach first.</summary>
+        internal void AddAll(T[] items, Action<T> attach)
+        {
+            foreach (T item in items)
+            {
+                attach(item);
+                list.Add(item);
+            }
+        }
+
         internal List<T> List
         {
             get { return list; }
