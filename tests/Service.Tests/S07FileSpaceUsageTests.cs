@@ -19,8 +19,8 @@ namespace SybeVan.ImageManager.Service.Tests
         {
             string folder = service.NewFolder();
             ImageManagerPolicy policy = service.AddPolicy(folder);
-            // the service's own files (log, index) appear once the watch thread has synchronised
-            Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today).Length > 0, 20));
+            // the service's own files (log, index) stop growing once the watch thread waits for its next run
+            Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today).Contains(" wait = "), 20));
             File.WriteAllBytes(Path.Combine(folder, "a.txt"), new byte[1000]);
             File.WriteAllBytes(Path.Combine(folder, "b.txt"), new byte[234]);
             FileInfo[] files = new DirectoryInfo(folder).GetFiles();

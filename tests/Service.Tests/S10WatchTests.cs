@@ -30,9 +30,9 @@ namespace SybeVan.ImageManager.Service.Tests
             Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today).Contains(Path.Combine(folder, "C_VOL.spk") + " added"), 20));
 
             File.Delete(Path.Combine(folder, "C_VOL-b001-i001.spi"));
-            Assert.True(ServiceFixture.WaitFor(() => ImageFolder.Entry(policy.policyGuid, "C_VOL-b001-i001.spi") == null, 30));
+            Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today).Contains("C_VOL-b001-i001.spi removed from database"), 30));
+            Assert.Null(ImageFolder.Entry(policy.policyGuid, "C_VOL-b001-i001.spi"));
             Assert.NotNull(ImageFolder.Entry(policy.policyGuid, "C_VOL-b001.spf"));
-            Assert.Contains("C_VOL-b001-i001.spi removed from database", service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today));
             service.Manager.DeletePolicy(policy);
         }
 
@@ -47,9 +47,9 @@ namespace SybeVan.ImageManager.Service.Tests
 
             // a rename(2), as mv or a file share makes it (Mono's File.Move links and unlinks instead: see the README)
             ServiceFixture.Run("/bin/mv", "\"" + full + "\" \"" + Path.Combine(folder, "C_VOL-b002.spf") + "\"");
-            Assert.True(ServiceFixture.WaitFor(() => ImageFolder.Entry(policy.policyGuid, "C_VOL-b002.spf") != null, 30));
+            Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today).Contains("C_VOL-b001.spf renamed to C_VOL-b002.spf"), 30));
+            Assert.NotNull(ImageFolder.Entry(policy.policyGuid, "C_VOL-b002.spf"));
             Assert.Null(ImageFolder.Entry(policy.policyGuid, "C_VOL-b001.spf"));
-            Assert.Contains("C_VOL-b001.spf renamed to C_VOL-b002.spf", service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today));
             service.Manager.DeletePolicy(policy);
         }
     }

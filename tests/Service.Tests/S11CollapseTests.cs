@@ -34,7 +34,8 @@ namespace SybeVan.ImageManager.Service.Tests
                 keepDaysCollapseWeekly = 180, verifyDaysBetween = 7, collapse = true
             });
             Guid policy = service.Find(folder).policyGuid;
-            Assert.True(ServiceFixture.WaitFor(() => Directory.GetFiles(folder, "*-cw.spi").Length > 0, 60),
+            // the watch thread starts once the catch-up consolidation (daily, monthly, weekly) has ended
+            Assert.True(ServiceFixture.WaitFor(() => service.Manager.GetPolicyLog(policy, DateTime.Today).Contains("Watch thread started"), 60),
                 service.Manager.GetPolicyLog(policy, DateTime.Today));
 
             // each day's incrementals became one -cd file standing for the day's last one; the two dailies before the

@@ -36,8 +36,11 @@ namespace SybeVan.ImageManager.Service.Tests
         {
             string moving = service.NewFolder(), deleting = service.NewFolder();
             Guid move = Manage(moving, false), delete = Manage(deleting, true);
+            // each file is moved or deleted first and then taken out of the catalogue: wait for both
+            Func<string, bool> gone = name => ImageFolder.Entry(move, name) == null && ImageFolder.Entry(delete, name) == null;
             Assert.True(ServiceFixture.WaitFor(() => File.Exists(Path.Combine(moving, "Incrementals", "C_VOL-b001-i002.spi"))
-                                                     && !File.Exists(Path.Combine(deleting, "C_VOL-b001-i002.spi")), 60),
+                                                     && !File.Exists(Path.Combine(deleting, "C_VOL-b001-i002.spi"))
+                                                     && gone("C_VOL-b001-i001.spi") && gone("C_VOL-b001-i002.spi"), 60),
                 service.Manager.GetPolicyLog(move, DateTime.Today) + service.Manager.GetPolicyLog(delete, DateTime.Today));
 
             // the 10-day-old incrementals (in C_VOL-b001-i002-cd.spi now) leave the folder and the catalogue,

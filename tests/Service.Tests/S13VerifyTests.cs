@@ -32,7 +32,9 @@ namespace SybeVan.ImageManager.Service.Tests
             File.WriteAllBytes(tmp, bytes);
             File.Move(tmp, damaged);
 
-            Assert.True(ServiceFixture.WaitFor(() => ImageFolder.Entry(policy.policyGuid, "C_VOL-b001-i001.spi")?["VerifyStatus"] is short, 60),
+            // the watcher may hand on the two images in either order: wait for both verifications
+            Assert.True(ServiceFixture.WaitFor(() => ImageFolder.Entry(policy.policyGuid, "C_VOL-b001.spf")?["VerifyStatus"] is short
+                                                     && ImageFolder.Entry(policy.policyGuid, "C_VOL-b001-i001.spi")?["VerifyStatus"] is short, 60),
                 service.Manager.GetPolicyLog(policy.policyGuid, DateTime.Today));
             Assert.Equal(1, Convert.ToInt32(ImageFolder.Entry(policy.policyGuid, "C_VOL-b001.spf")["VerifyStatus"]));
             Assert.Equal(StandInImage.FileMd5(full), ImageFolder.Entry(policy.policyGuid, "C_VOL-b001.spf")["MD5"]);
