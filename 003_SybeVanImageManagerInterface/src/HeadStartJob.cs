@@ -138,7 +138,7 @@ namespace SybeVan.ImageManager.Interface
                     return String.Empty;
                 }
 
-                return m_vmdkPath.FullPath;
+                return (String.IsNullOrEmpty(m_vmMoref) ? String.Empty : m_vmMoref + ":") + m_vmdkPath.FullPath;
             }
             set
             {

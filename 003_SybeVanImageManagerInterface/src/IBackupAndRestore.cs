@@ -25,7 +25,7 @@ public class EndpointDescription : IComparable
 
     public override string ToString()
     {
-        return Endpoint + "\n" + Parameters + "\n" + ReturnType;
+        return Endpoint + "\n" + ( Parameters == null ? null : string.Join( ", ", Parameters ) ) + "\n" + ReturnType;
     }
 
     public int CompareTo( object obj )
@@ -60,6 +60,12 @@ public class ObjectDescription : IComparable
     }
 
     public ObjectDescription( string objectName, string objectType, bool recurse )
+        : this( objectName, objectType, recurse, new List<string>() )
+    {
+    }
+
+    /// <param name="described">The types whose members are being described, outermost first: one met again is not described again.</param>
+    private ObjectDescription( string objectName, string objectType, bool recurse, List<string> described )
     {
         ObjectName = objectName;
         ObjectType = objectType;
@@ -69,6 +75,7 @@ public class ObjectDescription : IComparable
         {
             if( recurse )
             {
+                described.Add( objectType );
                 Type myType = Type.GetType( objectType );
                 foreach( MemberInfo mi in myType.GetMembers() )
                 {
@@ -97,17 +104,18 @@ public class ObjectDescription : IComparable
                             {
                                 throw new ApplicationException( "Impossible" );
                             }
-                            if( name.ToString().Equals( objectType ) )
+                            if( described.Contains( name ) )
                             {
                                 Members.Add( new ObjectDescription( mi.Name, name, false ) );
                             }
                             else
                             {
-                                Members.Add( new ObjectDescription( mi.Name, name ) );
+                                Members.Add( new ObjectDescription( mi.Name, name, true, described ) );
                             }
                         }
                     }
                 }
+                described.Remove( objectType );
             }
         }
     }

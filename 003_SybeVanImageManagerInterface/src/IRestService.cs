@@ -50,7 +50,7 @@ namespace SybeVan.ImageManager.Interface
         [WebInvoke(Method = "POST", UriTemplate = "agent/notification/testemail/", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]
         void SendTestNotificationEmail();
 
-        [WebInvoke(Method = "PUT", UriTemplate = "agent/password/?oldpassword={oldPassword}&newpassword={newPassword}", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "PUT", UriTemplate = "agent/password/", BodyStyle = WebMessageBodyStyle.WrappedRequest, ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]
         [OperationContract]
         void UpdatePassword(string oldPassword, string newPassword);
 
@@ -102,7 +102,7 @@ namespace SybeVan.ImageManager.Interface
         Guid AddManagedFolder(ManagedFolder mf);
 
         [OperationContract]
-        [WebGet(UriTemplate = "folder/?path={encodedPath}", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]
+        [WebGet(UriTemplate = "folderpath/?path={encodedPath}", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]
         ManagedFolder GetManagedFolderFromPath(string encodedPath);
 
         [WebGet(UriTemplate = "folder/{fid}/", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]

@@ -770,7 +770,7 @@ namespace SybeVan.ImageManager.Interface
         None = 0,
         DiffGen = 1,
         DynamicDisk = 2,
-        Pruned = 3
+        Pruned = 4
     }
 
     /// <summary>This should be a subset of the SCADISP_VOLSTACK_STATUS enum.</summary>

@@ -192,6 +192,11 @@ namespace SybeVan.ImageManager.Interface
 		[OnDeserialized()]
 		void OnDeserialized(StreamingContext streamingContext)
 		{
+			// This recreates the dictionary that OnSerializing nulls when there is no agent, or
+			// that a stream never carried.
+			if (m_properties == null) {
+				m_properties = new Dictionary<string, object>();
+			}
 			if (m_propertyList == null) {
 				m_propertyList = new PropertyList();
 				// For example, a stream with only the dictionary {"Port": 21} yields a list with
@@ -199,10 +204,6 @@ namespace SybeVan.ImageManager.Interface
 				foreach (KeyValuePair<string, object> kvp in m_properties) {
 					m_propertyList[kvp.Key] = kvp.Value;
 				}
-			}
-			// This recreates the dictionary that OnSerializing nulls when there is no agent.
-			if (m_properties == null) {
-				m_properties = new Dictionary<string, object>();
 			}
 		}
 

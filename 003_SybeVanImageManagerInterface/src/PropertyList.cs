@@ -39,7 +39,7 @@ namespace SybeVan.ImageManager.Interface
         [DataMember(Name = "type", Order = 1)]
         private string TypeName
         {
-            get { return m_type.FullName; }
+            get { return m_type.AssemblyQualifiedName; }
             set { m_type = Type.GetType(value); }
         }
 

@@ -76,6 +76,14 @@ namespace SybeVan.ImageManager.Interface
             m_service = service;
         }
 
+        /// <summary>A stream of an older version carries no property list: start an empty one.</summary>
+        [OnDeserialized]
+        void OnDeserialized(StreamingContext context)
+        {
+            if (m_properties == null)
+                m_properties = new PropertyList();
+        }
+
         /// <summary>
         /// Returns the ID of the target server.
         /// </summary>

@@ -22,6 +22,12 @@ namespace SybeVan.ImageManager.Interface
         public S3ReplicationTargetPolicy(ReplicationTargetPolicy p) : base(p)
         {
             LockMode = ObjectLockMode.None;
+            S3ReplicationTargetPolicy s3Policy = p as S3ReplicationTargetPolicy;
+            if (null != s3Policy)
+            {
+                LockMode = s3Policy.LockMode;
+                Period = s3Policy.Period;
+            }
         } // S3ReplicationTargetPolicy
 
         /// <summary>Enable Object Lock in AWS S3.</summary>

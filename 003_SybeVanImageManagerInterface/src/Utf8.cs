@@ -127,8 +127,13 @@ namespace SybeVan.ImageManager.Interface
       {
         IntPtr outStr = Utf8.ToNative(arr[i]);
         if(outStr == System.IntPtr.Zero) 
+        {
+          for(int j = 0; j < i; ++j)
+            Marshal.FreeHGlobal(Marshal.ReadIntPtr(outarr, j * outarrInc));
+          Marshal.FreeHGlobal(outarr);
           throw new System.Runtime.InteropServices.MarshalDirectiveException(
             "Array of strings contains empty string");
+        }
         System.Runtime.InteropServices.Marshal.WriteIntPtr(outarr, i * outarrInc, outStr);
       }
       System.Runtime.InteropServices.Marshal.WriteIntPtr(outarr, i * outarrInc, System.IntPtr.Zero);

@@ -40,17 +40,22 @@ namespace SybeVan.ImageManager.Interface.Tests
             list["Type"] = LocationType.Ftp;
             list["Drives"] = new List<string> { "C", "D" };
             list["Days"] = new int[] { 1, 7 };
+            list["Shade"] = Shade.Dark;
 
             PropertyList copy = Serialize.DataContractRoundTrip(list);
 
-            Assert.Equal(6, copy.Count);
+            Assert.Equal(7, copy.Count);
             Assert.Equal(21, copy["port"]);
             Assert.Equal("backup.example", copy["HOST"]);
             Assert.Equal(true, copy["Passive"]);
             Assert.Equal(LocationType.Ftp, copy["Type"]);
             Assert.Equal(new List<string> { "C", "D" }, copy["Drives"]);
             Assert.Equal(new int[] { 1, 7 }, copy["Days"]);
+            // A type of another assembly than the contracts' and the core library's.
+            Assert.Equal(Shade.Dark, copy["Shade"]);
         }
+
+        public enum Shade { Light, Dark }
 
         [Fact]
         public void NamesIgnoreCaseAndSettingAnExistingNameReplacesIt()
@@ -80,6 +85,27 @@ namespace SybeVan.ImageManager.Interface.Tests
             Exception e = Record.Exception(() => Serialize.DataContractRoundTrip(list)).GetBaseException();
             Assert.IsType<NotSupportedException>(e);
             Assert.Contains(typeof(NetworkCredential).FullName, e.Message);
+        }
+    }
+
+    public class SnapshotAndPolicyTests
+    {
+        [Fact]
+        public void CreationFlagsNameEachBitAlone()
+        {
+            Assert.Equal("DiffGen, DynamicDisk", Enum.Format(typeof(CreationFlags), CreationFlags.DiffGen | CreationFlags.DynamicDisk, "G"));
+            Assert.Equal(CreationFlags.None, CreationFlags.Pruned & (CreationFlags.DiffGen | CreationFlags.DynamicDisk));
+        }
+
+        [Fact]
+        public void S3PolicyCopyKeepsItsObjectLock()
+        {
+            S3ReplicationTargetPolicy copy = new S3ReplicationTargetPolicy(
+                new S3ReplicationTargetPolicy { LockMode = ObjectLockMode.Governance, Period = 30, CompressDataStream = true });
+            Assert.Equal(ObjectLockMode.Governance, copy.LockMode);
+            Assert.Equal(30u, copy.Period);
+            Assert.True(copy.CompressDataStream);
+            Assert.Equal(ObjectLockMode.None, new S3ReplicationTargetPolicy(new ReplicationTargetPolicy()).LockMode);
         }
     }
 

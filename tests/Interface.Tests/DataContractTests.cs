@@ -27,6 +27,15 @@ namespace SybeVan.ImageManager.Interface.Tests
         }
 
         [Fact]
+        public void LocationAndTargetWrittenWithoutPropertyListsStillRead()
+        {
+            ReplicationTarget target = Serialize.DataContractRoundTrip(
+                new ReplicationTarget { Name = "offsite", Destination = new Location { Name = "ftp" } }, "Properties");
+            Assert.Equal(0, target.PropertyCount);
+            Assert.Equal(0, target.Destination.PropertyCount);
+        }
+
+        [Fact]
         public void PoliciesAndSettingsSurvive()
         {
             VerificationPolicy verification = Serialize.DataContractRoundTrip(
