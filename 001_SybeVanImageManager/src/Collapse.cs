@@ -88,6 +88,13 @@ namespace SybeVan.ImageManager
           collapsedType = (CollapseType)rows[0]["Collapsed"];
         }
 
+        // an earlier daily of the same day is taken in and removed after the collapse
+        if (CollapseType.Daily == type && type == collapsedType && 0 < fileStack.Count)
+        {
+          fileStack.Push(name);
+          collapsedName = name;
+        }
+
         dependentGuid = new Guid(parentGuid.ToString());
       }
 
@@ -113,7 +120,11 @@ namespace SybeVan.ImageManager
         {
           string name = (string)dr["Name"];
           if ((CollapseType)dr["Collapsed"] > CollapseType.None)
+          {
+            if (type == (CollapseType)dr["Collapsed"] && dependentGuid.Equals(new Guid((string)dr["FileGuid"])))
+              fileStack = BuildCollapseList(dt, dt.Rows[0], type, ref collapsedName, ref dependentGuid, ref collapseFileGuid);
             break;
+          }
           
           if (0 < fileStack.Count)
           {
