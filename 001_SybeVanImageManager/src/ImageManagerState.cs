@@ -153,11 +153,15 @@ namespace SybeVan.ImageManager
                     }
                     catch (TypeInitializationException ti)
                     {
+                        dirWatchKey.Close();
+                        dirWatchesKey.DeleteSubKey(policy.policyGuid.ToString("B"), false);
                         imageManagerBase.WriteEventLog(String.Format("Type initialization error: {0}", ti.InnerException.Message), System.Diagnostics.EventLogEntryType.Error);
                         throw ti.InnerException;
                     }
                     catch (Exception e)
                     {
+                        dirWatchKey.Close();
+                        dirWatchesKey.DeleteSubKey(policy.policyGuid.ToString("B"), false);
                         imageManagerBase.WriteEventLog(String.Format("Directory initialization failed: {0}", e.Message), System.Diagnostics.EventLogEntryType.Error);
                         throw e;
                     }
