@@ -372,7 +372,7 @@ namespace SybeVan.ImageManager
                             names.Push(collapsedName);
                             policy.MarkFiles(names,null,conn,Policy.CollapsedMark);
                           }
-                          string md5File = delFile.Replace(DirectoryWatch.IncrementalExt,DirectoryWatch.MD5FileExt);
+                          string md5File = Path.ChangeExtension(delFile,DirectoryWatch.MD5FileExt);
                           if (File.Exists(md5File))
                           {
                             try

@@ -33,7 +33,7 @@ namespace SybeVan.ImageManager {
         public static readonly int DatabaseRetryExceptionCount = 5;
         private static readonly string dbFile = "ImageManager.mdb";
         private static readonly string cleanDbFile = "ImageManager.clean.mdb";
-        private static DateTime syncTime = DateTime.Now;
+        private DateTime syncTime = DateTime.Now;
         private static OdbcConnectionStringBuilder connectionString;
         private static object collapseLock;
         private static string installDir;
@@ -136,6 +136,8 @@ namespace SybeVan.ImageManager {
 
         void InitializeFSW() {
             try {
+                if (fsw != null)
+                    fsw.Dispose();
                 fsw = new FileSystemWatcher();
                 ((System.ComponentModel.ISupportInitialize)(fsw)).BeginInit();
                 fsw.EnableRaisingEvents = true;

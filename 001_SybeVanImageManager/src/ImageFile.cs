@@ -173,7 +173,7 @@ namespace SybeVan.ImageManager
                 return;
             }
 
-            string filepath = fullPath.Replace(Path.GetExtension(fullPath), DirectoryWatch.MD5FileExt);
+            string filepath = Path.ChangeExtension(fullPath, DirectoryWatch.MD5FileExt);
 
             // Use a UTF8Encoding that does not write the BOM
             //  and throws an exception for invalid byte sequences
@@ -195,7 +195,7 @@ namespace SybeVan.ImageManager
         {
             // Get the log file name
             int i;
-            if (fileName.IndexOf(DirectoryWatch.IncrementalExt) > 0)
+            if (fileName.ToLower().IndexOf(DirectoryWatch.IncrementalExt) > 0)
             {
                 if ((i = fileName.ToLower().IndexOf("-d")) > 0 || (i = fileName.ToLower().IndexOf("-i")) > 0)
                 {
@@ -231,7 +231,7 @@ namespace SybeVan.ImageManager
             int arraySuccess = -1;  // the index where the bad file was added in the array list (-1 if no change was made)
 
             // WriteBadFile is based on the name of the log file which depends on full/diff/inc
-            if (badFile.IndexOf(DirectoryWatch.IncrementalExt) > 0)
+            if (badFile.ToLower().IndexOf(DirectoryWatch.IncrementalExt) > 0)
             {
                 int i;
                 if ((i = badFile.ToLower().IndexOf("-d")) > 0 || (i = badFile.ToLower().IndexOf("-i")) > 0)

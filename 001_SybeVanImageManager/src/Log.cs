@@ -50,7 +50,7 @@ namespace SybeVan.ImageManager
                             int toRead = (int)(fs.Length - pos);
                             byte[] bytes = new byte[toRead];
                             fs.Read(bytes, 0, toRead);
-                            Encoding encoding = Encoding.ASCII;
+                            Encoding encoding = Encoding.UTF8;
                             result = encoding.GetString(bytes);
                             fs.Close();
 

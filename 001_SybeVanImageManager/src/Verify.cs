@@ -48,7 +48,7 @@ namespace SybeVan.ImageManager
       watch = dirWatch;
       sbrun = null;
       verifyQueue = new Queue(10000);
-      verifyFileCnt = new Semaphore(0, 10000);
+      verifyFileCnt = new Semaphore(0, int.MaxValue);
       verifyThread = new Thread(new ThreadStart(VerifyFileThreadProc));
       doVerify = ((int)key.GetValue(ImageManagerSrvc.verifyKey, 1) == 0) ? false : true;
       verifyDays = (int)key.GetValue(ImageManagerSrvc.verifyDaysKey, iVerifyDays);

@@ -116,6 +116,7 @@ namespace SybeVan.ImageManager
                     }
                 }
             }
+            cmd.Dispose();
         }
 
         public void Cleanup(ImageSet set, CollapseType type, OdbcConnection conn, bool logErrors)
