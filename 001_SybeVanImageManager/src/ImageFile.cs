@@ -239,7 +239,8 @@ namespace SybeVan.ImageManager
                     logFileName = badFile.Substring(0, i) + DirectoryWatch.BadFileExt;
                 }
             }
-            else
+            // a full image, or an incremental named without -d or -i
+            if (null == logFileName)
             {
                 logFileName = badFile.Replace(Path.GetExtension(badFile), DirectoryWatch.BadFileExt);
             }

@@ -410,12 +410,12 @@ namespace SybeVan.ImageManager
                                         break;
                                     }
 
-                                    RegistryKey dirWatchKey = globalDatabaseKey.OpenSubKey(dwKey);
-
-                                    // This occasionally throws a TypeInitializationException that wraps the
-                                    // inner exception from DirectoryWatch constructor
-                                    dw = new DirectoryWatch(dirWatchKey, false);
-                                    dirWatchKey.Close();
+                                    using (RegistryKey dirWatchKey = globalDatabaseKey.OpenSubKey(dwKey))
+                                    {
+                                        // This occasionally throws a TypeInitializationException that wraps the
+                                        // inner exception from DirectoryWatch constructor
+                                        dw = new DirectoryWatch(dirWatchKey, false);
+                                    }
 
                                     // Add dw to the hashtable.  No thread is started until after sync is finished.
                                     dirWatches.Add(new Guid(dwKey), dw);

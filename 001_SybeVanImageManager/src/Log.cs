@@ -44,15 +44,16 @@ namespace SybeVan.ImageManager
                             logWriter.Close();
                             logInfo.Refresh();
 
-                            FileStream fs = new FileStream(logInfo.FullName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                            fs.Seek(pos, SeekOrigin.Begin);
+                            using (FileStream fs = new FileStream(logInfo.FullName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            {
+                                fs.Seek(pos, SeekOrigin.Begin);
 
-                            int toRead = (int)(fs.Length - pos);
-                            byte[] bytes = new byte[toRead];
-                            fs.Read(bytes, 0, toRead);
-                            Encoding encoding = Encoding.UTF8;
-                            result = encoding.GetString(bytes);
-                            fs.Close();
+                                int toRead = (int)(fs.Length - pos);
+                                byte[] bytes = new byte[toRead];
+                                fs.Read(bytes, 0, toRead);
+                                Encoding encoding = Encoding.UTF8;
+                                result = encoding.GetString(bytes);
+                            }
 
                             logWriter = logInfo.AppendText();
                             logWriter.AutoFlush = true;
