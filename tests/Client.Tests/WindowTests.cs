@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
+using Infragistics.Win.UltraWinSchedule;
 using SybeVan.ImageManager.Client.Controls;
 using SybeVan.ImageManager.Client.Forms;
 using SybeVan.ImageManager.Interface;
@@ -181,6 +184,23 @@ namespace Client.Tests
 			return Find<UltraExplorerBar>(form, name);
 		}
 
+		void SetInactivityDays(int days)
+		{
+			NotificationSettings settings = m_agent.Login(AgentStandInFixture.Password).NotificationSettings;
+			settings.InactivityDaysThreshold = days;
+			settings.Save();
+		}
+
+		static HeadStartJob NewJob(string name, params string[] destinations)
+		{
+			return new HeadStartJob
+			{
+				Name = name,
+				Type = HeadStartJobType.Vhd,
+				Targets = destinations.Select(d => new HeadStartTarget { Id = Guid.NewGuid(), DestinationPath = d }).ToList()
+			};
+		}
+
 		#endregion
 
 		[Fact]
@@ -272,6 +292,35 @@ namespace Client.Tests
 		}
 
 		[Fact]
+		public void C4b_FolderDetails_OnTheWarningsPage_GoBackToTheFolderPageWhenARefreshFindsNoIssues()
+		{
+			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-5));
+			SetInactivityDays(1);
+			try
+			{
+				OnUiThread(() =>
+				{
+					using (MainForm form = LogIn())
+					{
+						Select(form, folder);
+						FolderDetailsControl details = Find<FolderDetailsControl>(form);
+						TabControl pages = Field<TabControl>(details, "FolderDetailsTabControl");
+						typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<CheckBox>(details, "WarningButton"), new object[] { EventArgs.Empty });
+						Assert.Same(Field<TabPage>(details, "WarningsTabPage"), pages.SelectedTab);
+
+						SetInactivityDays(30);
+						Click(Bar(form, "AgentTasks"), "Refresh");
+						Assert.Same(Field<TabPage>(details, "NonStoreTabPage"), pages.SelectedTab);
+					}
+				});
+			}
+			finally
+			{
+				SetInactivityDays(7);
+			}
+		}
+
+		[Fact]
 		public void C5_BackupsPanel_ShowsTheBackupTimesOfTheLatestDay()
 		{
 			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-2).AddHours(8));
@@ -282,6 +331,26 @@ namespace Client.Tests
 					Select(form, folder);
 					Infragistics.Win.UltraWinListView.UltraListView times = Field<Infragistics.Win.UltraWinListView.UltraListView>(Find<BackupsPanel>(form), "BackupTimesListView");
 					Assert.Equal(2, times.Items.Count);
+				}
+			});
+		}
+
+		[Fact]
+		public void C5b_BackupsPanel_WithTheDateCleared_DayArrowsAndRefreshShowNoError()
+		{
+			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-2).AddHours(8));
+			OnUiThread(() =>
+			{
+				using (MainForm form = LogIn())
+				{
+					Select(form, folder);
+					BackupsPanel panel = Find<BackupsPanel>(form);
+					UltraCalendarCombo date = Field<UltraCalendarCombo>(panel, "CalendarComboEditor");
+					date.Value = null;
+					Field<UltraButton>(panel, "DateLeftButton").PerformClick();
+					Field<UltraButton>(panel, "DateRightButton").PerformClick();
+					panel.RefreshContents();
+					Assert.Equal(DateTime.Today.AddDays(-2), ((DateTime)date.Value).Date);
 				}
 			});
 		}
@@ -403,6 +472,88 @@ namespace Client.Tests
 				}
 			});
 			Assert.Equal("standby", folder.FindService<IHeadStartService>().FindAllJobs().Single().Name);
+		}
+
+		[Fact]
+		public void C10b_HeadStartTargetSettings_SavedWithoutANewPassword_KeepTheTargetsPassword()
+		{
+			HeadStartTarget target = new HeadStartTarget
+			{
+				SourceSnapshot = new VolumeSnapshot { Volume = 'C', Filename = "C_VOL-b001.spf", IsEncrypted = true },
+				SourceSnapshotPassword = "image password",
+				DestinationFilename = "C_VOL-b001.vhd"
+			};
+			OnUiThread(() =>
+			{
+				using (HeadStartTargetSettingsForm form = new HeadStartTargetSettingsForm(target, false))
+				{
+					form.Show();
+					Application.DoEvents();
+					ClickOk(form);
+				}
+			});
+			Assert.Equal("image password", target.SourceSnapshotPassword);
+		}
+
+		[Fact]
+		public void HeadStartJobView_ShowsATargetWhoseImageIsDeleted_AndRemovingTheSelectedJobChangesTheSelection()
+		{
+			OnUiThread(() =>
+			{
+				using (HeadStartJobView view = new HeadStartJobView())
+				{
+					HeadStartJobViewItem deleted = new HeadStartJobViewItem(NewJob("deleted image", "/disks"));
+					view.Items.Add(deleted);
+					view.Items.Add(new HeadStartJobViewItem(NewJob("other", "/disks")));
+					view.SelectedItem = deleted;
+					int changes = 0;
+					view.SelectedItemChanged += delegate { changes++; };
+					view.Items.Remove(deleted);
+					Assert.Equal(1, changes);
+					Assert.Null(view.SelectedItem);
+				}
+			});
+		}
+
+		[Fact]
+		public void HeadStartRows_TargetsStackInTheirOrder_AndALongJobNameLeavesTheButtonsInside()
+		{
+			OnUiThread(() =>
+			{
+				using (HeadStartTargetView view = new HeadStartTargetView())
+				{
+					view.Update(NewJob("job", "/a", "/b", "/c"));
+					view.Add(HeadStartJobType.Vhd, new HeadStartTarget { DestinationPath = "/d" });
+					Control rows = Field<Panel>(view, "TargetsPanel");
+					Assert.Equal(new[] { "/a", "/b", "/c", "/d" },
+						rows.Controls.Cast<HeadStartTargetItem>().OrderBy(r => r.Top).Select(r => r.Target.DestinationPath));
+				}
+				using (HeadStartJobItem item = new HeadStartJobItem(NewJob(new string('W', 200))))
+				{
+					Assert.True(Field<UltraButton>(item, "RemoveButton").Right <= item.Width);
+				}
+			});
+		}
+
+		[Fact]
+		public void GroupBoxHeader_WithTheDeclaredDefaultTextColour_ShowsItsText()
+		{
+			OnUiThread(() =>
+			{
+				using (CollapsibleGroupBox box = new CollapsibleGroupBox { HeaderText = "Backups" })
+				{
+					Control header = Field<Control>(box, "HeaderPanel");
+					using (Bitmap bitmap = new Bitmap(header.Width, header.Height))
+					{
+						header.DrawToBitmap(bitmap, new Rectangle(Point.Empty, header.Size));
+						bool text = false;
+						for (int x = 0; x < bitmap.Width && !text; x++)
+							for (int y = 0; y < bitmap.Height && !text; y++)
+								text = bitmap.GetPixel(x, y).B - bitmap.GetPixel(x, y).R > 40;
+						Assert.True(text);
+					}
+				}
+			});
 		}
 
 		[Fact]

@@ -69,7 +69,7 @@ namespace SybeVan.ImageManager.Client.Controls
 
             // When the day is unchanged, the handler is called directly so that day is reloaded;
             // otherwise assigning Value reaches it through ValueChanged.
-            if (selectDate.Date == ((DateTime)CalendarComboEditor.Value).Date)
+            if (CalendarComboEditor.Value != null && selectDate.Date == ((DateTime)CalendarComboEditor.Value).Date)
                 CalendarComboEditor_ValueChanged(this, EventArgs.Empty);
             else CalendarComboEditor.Value = selectDate;
 

@@ -70,7 +70,7 @@ namespace SybeVan.ImageManager.Client.Controls
             {
                 DateTime oldDate = m_service.LatestBackupTime;
 
-				if (oldDate.Date == ((DateTime)this.CalendarComboEditor.Value).Date)
+				if (this.CalendarComboEditor.Value != null && oldDate.Date == ((DateTime)this.CalendarComboEditor.Value).Date)
 				{
                     this.CalendarCombo_ValueChanged(this, EventArgs.Empty);
 				}
@@ -142,12 +142,15 @@ namespace SybeVan.ImageManager.Client.Controls
 
         void DateLeftButton_Click(object sender, EventArgs e)
         {
-            this.CalendarComboEditor.Value = ((DateTime)this.CalendarComboEditor.Value).AddDays(-1.0);
+            // A cleared date picker has no day to step from.
+            if (this.CalendarComboEditor.Value != null)
+                this.CalendarComboEditor.Value = ((DateTime)this.CalendarComboEditor.Value).AddDays(-1.0);
         }
 
         void DateRightButton_Click(object sender, EventArgs e)
         {
-            this.CalendarComboEditor.Value = ((DateTime)this.CalendarComboEditor.Value).AddDays(1.0);
+            if (this.CalendarComboEditor.Value != null)
+                this.CalendarComboEditor.Value = ((DateTime)this.CalendarComboEditor.Value).AddDays(1.0);
         }
 
         void BackupTimesListView_ItemSelectionChanged(object sender, ItemSelectionChangedEventArgs e)

@@ -59,6 +59,7 @@ namespace SybeVan.ImageManager.Client.Controls
             InitializeComponent();
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
             ForeColor = Color.FromArgb(39, 94, 169);
+            m_headerTextColor = Color.FromArgb(39, 94, 169);
             m_headerLineColor = Color.FromArgb(204, 204, 204);
             // Starts as the designer size; derived controls then set ExpandedHeight themselves.
             m_expandedHeight = Height;

@@ -137,8 +137,9 @@ namespace SybeVan.ImageManager.Client.Controls
 
             WarningsToolbar.Visible = (WarningsListView.Items.Count > 0);
 
-            if ((m_folder.FolderType == FolderType.StoreParent && FolderDetailsTabControl.SelectedTab != StoreTabPage && FolderDetailsTabControl.SelectedTab != WarningsTabPage)
-                || (m_folder.FolderType != FolderType.StoreParent && FolderDetailsTabControl.SelectedTab != NonStoreTabPage && FolderDetailsTabControl.SelectedTab != WarningsTabPage)
+            // The warnings page stays only while it lists issues, since the toolbar that leads back is hidden with none.
+            if ((m_folder.FolderType == FolderType.StoreParent && FolderDetailsTabControl.SelectedTab != StoreTabPage && (FolderDetailsTabControl.SelectedTab != WarningsTabPage || WarningsListView.Items.Count == 0))
+                || (m_folder.FolderType != FolderType.StoreParent && FolderDetailsTabControl.SelectedTab != NonStoreTabPage && (FolderDetailsTabControl.SelectedTab != WarningsTabPage || WarningsListView.Items.Count == 0))
                 )
             {
                 WarningsToolbar.SelectedItem = (m_folder.State == FolderState.Warning || (m_folder.State == FolderState.Failure && WarningsListView.Items.Count > 0))

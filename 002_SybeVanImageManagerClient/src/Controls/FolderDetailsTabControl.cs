@@ -13,7 +13,7 @@ namespace SybeVan.ImageManager.Client.Controls
 
         [DefaultValue(true)]
         [Description("Gets or sets a value indicating whether the tab headers are visible.")]
-        public bool TabHeadersVisible { get; set; }
+        public bool TabHeadersVisible { get; set; } = true;
 
 
         [Description("Gets or sets the background color of all tab pages.")]

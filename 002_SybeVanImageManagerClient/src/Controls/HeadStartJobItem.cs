@@ -120,9 +120,10 @@ namespace SybeVan.ImageManager.Client.Controls
                 }
 
                 SizeF titleSize = g.MeasureString(NameHyperlink.Text, NameHyperlink.Font);
-                // This is the width left for the title. At the designer width, 666 - 3×18 - 6 =
-                // 606.
-                int buttonsWidth = Width - EnableDisableButton.Width - FinalizeButton.Width - RemoveButton.Width - NAME_BUTTON_PADDING;
+                // This is the width left for the title after its left offset, the three buttons
+                // with the pixel before each, and the padding. At the designer width, 666 - 36 -
+                // 3×19 - 6 = 567.
+                int buttonsWidth = Width - NameHyperlink.Left - EnableDisableButton.Width - FinalizeButton.Width - RemoveButton.Width - 3 - NAME_BUTTON_PADDING;
                 // A length of -1 makes the link cover the whole text, including any suffix
                 // appended above.
                 NameHyperlink.LinkArea = new LinkArea(0, -1);

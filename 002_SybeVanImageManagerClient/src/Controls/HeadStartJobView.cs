@@ -133,14 +133,11 @@ namespace SybeVan.ImageManager.Client.Controls
 		    e.Item.DoubleClick -= new EventHandler( Item_DoubleClick );
 		    e.Item.KeyDown -= new KeyEventHandler( Item_KeyDown );
 
-		    // When the last item is removed while selected, SelectedItemChanged is raised
-		    // directly; otherwise the selection is cleared through SelectedItem.
+		    // The removed item is already out of the collection, so SelectedItem reads null and its
+		    // setter would see no change; SelectedItemChanged is raised directly instead.
 		    if( e.Item.Selected ) {
-				if( m_items.Count == 0 ) {
 				if( SelectedItemChanged != null )
 					SelectedItemChanged( this, new EventArgs( ) );
-				} else
-			        SelectedItem = null;
 		    }
         }
 

@@ -26,7 +26,7 @@ namespace SybeVan.ImageManager.Client.Controls
                 })
         {
             m_target = target;
-            Key = m_target.SourceSnapshot.Filename;
+            Key = (m_target.SourceSnapshot != null) ? m_target.SourceSnapshot.Filename : null;
 
             if (m_target.State == HeadStartState.Failure)
             {

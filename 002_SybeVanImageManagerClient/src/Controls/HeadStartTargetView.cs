@@ -44,8 +44,8 @@ namespace SybeVan.ImageManager.Client.Controls
             {
                 var item = new HeadStartTargetItem(jobType, target);
                 item.Dock = DockStyle.Top;
-                item.BringToFront();
                 this.TargetsPanel.Controls.Add(item);
+                item.BringToFront();
             }
         }
 
@@ -59,8 +59,8 @@ namespace SybeVan.ImageManager.Client.Controls
                 {
                     var item = new HeadStartTargetItem(jobType, target);
                     item.Dock = DockStyle.Top;
-                    item.BringToFront();
                     this.TargetsPanel.Controls.Add(item);
+                    item.BringToFront();
                 }
             }
         }

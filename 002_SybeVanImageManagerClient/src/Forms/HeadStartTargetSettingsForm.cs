@@ -61,6 +61,7 @@ namespace SybeVan.ImageManager.Client.Forms
 			this.FileSizeLabel.Text = MegabyteRange.Format(source.FileSizeMB);
 			this.EncryptedLabel.Text = source.IsEncrypted ? Strings.HeadStartTargetSettingsForm_Yes : Strings.HeadStartTargetSettingsForm_No;
 			this.PasswordButton.Enabled = source.IsEncrypted;
+			m_password = m_target.SourceSnapshotPassword;
 			this.DestinationFilePrefixEditor.Text = Path.GetFileNameWithoutExtension(m_target.DestinationFilename);
 			this.DestinationFilePrefixEditor.Enabled = !m_readonly;
 			this.SaveButton.Enabled = !m_readonly || (m_readonly && source.IsEncrypted);
