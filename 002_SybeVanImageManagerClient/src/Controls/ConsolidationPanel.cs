@@ -80,7 +80,8 @@ namespace SybeVan.ImageManager.Client.Controls
         {
             HandleExceptions(delegate()
             {
-                new SybeVan.ImageManager.Client.Forms.ConsolidationSettingsForm(m_service.Policy).ShowDialog(ParentForm);
+                using (var form = new SybeVan.ImageManager.Client.Forms.ConsolidationSettingsForm(m_service.Policy))
+                    form.ShowDialog(ParentForm);
             });
         }
 

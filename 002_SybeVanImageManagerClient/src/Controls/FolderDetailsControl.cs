@@ -464,7 +464,8 @@ namespace SybeVan.ImageManager.Client.Controls
             EndDateToLabel = new Infragistics.Win.Misc.UltraLabel();
             StartDateEditor = new Infragistics.Win.UltraWinSchedule.UltraCalendarCombo();
             SnapshotsHeaderLabel = new Infragistics.Win.Misc.UltraLabel();
-            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip();
+            this.components = new System.ComponentModel.Container();
+            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             viewChainShortestPathToolStripMenuItem = new ToolStripMenuItem();
             verifyNowToolStripMenuItem = new ToolStripMenuItem();
             verifyChainNowToolStripMenuItem = new ToolStripMenuItem();

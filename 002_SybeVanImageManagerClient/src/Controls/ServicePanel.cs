@@ -56,9 +56,8 @@ namespace SybeVan.ImageManager.Client.Controls
          // prompts end at 178 and 181, so Left is 187.
          StatusLabel.Left = ( ( StatusPromptLabel.Right >
             DetailsPromptLabel.Right ) ? StatusPromptLabel.Right : DetailsPromptLabel.Right ) + 6;
-         // With the designer sizes this is 604 - 64 - 5 - 109 - 64 = 362 pixels.
-         StatusLabel.Width = HeaderPanel.Width - PanelIcon.Width - 5 -
-            StatusPromptLabel.Width - WatermarkIcon.Width;
+         // They end where the watermark starts: with the designer sizes 604 - 187 - 64 = 353 pixels.
+         StatusLabel.Width = HeaderPanel.Width - StatusLabel.Left - WatermarkIcon.Width;
 
          DetailsLabel.Top = DetailsPromptLabel.Top;
          DetailsLabel.Height = DetailsPromptLabel.Height;

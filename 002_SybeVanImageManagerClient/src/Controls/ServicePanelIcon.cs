@@ -45,7 +45,11 @@ namespace SybeVan.ImageManager.Client.Controls
 
                 if (m_enabledImage != null)
                 {
-                    // Create a disabled copy of the icon.
+                    // Create a disabled copy of the icon, releasing the previous copy.
+                    if (m_disabledImage != null)
+                    {
+                        m_disabledImage.Dispose();
+                    }
                     m_disabledImage = new Bitmap(value.Width, value.Height, value.PixelFormat);
 
                     // Draw the enabled icon into the image.

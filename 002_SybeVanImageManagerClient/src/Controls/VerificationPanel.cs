@@ -94,7 +94,8 @@ namespace SybeVan.ImageManager.Client.Controls
 			HandleExceptions(new MethodInvoker(() =>
 			{
 				// The agent reports no default throttle, so the form shows full speed (100%) when there is no override.
-				new VerificationSettingsForm(m_service.Policy, 100).ShowDialog(ParentForm);
+				using (VerificationSettingsForm form = new VerificationSettingsForm(m_service.Policy, 100))
+					form.ShowDialog(ParentForm);
 			}));
 		}
 
