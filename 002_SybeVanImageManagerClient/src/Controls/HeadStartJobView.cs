@@ -133,11 +133,14 @@ namespace SybeVan.ImageManager.Client.Controls
 		    e.Item.DoubleClick -= new EventHandler( Item_DoubleClick );
 		    e.Item.KeyDown -= new KeyEventHandler( Item_KeyDown );
 
-		    // The removed item is already out of the collection, so SelectedItem reads null and its
-		    // setter would see no change; SelectedItemChanged is raised directly instead.
+		    // The removed item is already out of the collection: when no item left is selected,
+		    // SelectedItemChanged is raised directly; otherwise the selection is cleared through SelectedItem.
 		    if( e.Item.Selected ) {
+				if( SelectedItem == null ) {
 				if( SelectedItemChanged != null )
 					SelectedItemChanged( this, new EventArgs( ) );
+				} else
+			        SelectedItem = null;
 		    }
         }
 
