@@ -1,6 +1,6 @@
 /*
  * Stands in for the "Microsoft Access Driver (*.mdb)" ODBC driver that the image manager service
- * (001_SybeVanImageManager, DirectoryWatch.cs and its neighbours) opens with
+ * (SybeVan.ImageManager, DirectoryWatch.cs and its neighbours) opens with
  * "Driver={Microsoft Access Driver (*.mdb)};Dbq=<install>/ImageManager.mdb".
  *
  * A small ODBC 3 driver for unixODBC that keeps the catalogue in an SQLite file (libsqlite3) and runs

@@ -32,7 +32,7 @@ namespace SybeVan.ImageManager.Service.Tests
             string config = Path.Combine(bin, "ImageManager.exe.config");
             File.WriteAllText(config, File.ReadAllText(config).Replace("\"Image Manager TCP Port\" value=\"56764\"", "\"Image Manager TCP Port\" value=\"" + port + "\""));
 
-            ProcessStartInfo start = new ProcessStartInfo(Path.Combine(ServiceFixture.RepoDir, "001_SybeVanImageManager", "start"), "--no-daemon")
+            ProcessStartInfo start = new ProcessStartInfo(Path.Combine(ServiceFixture.RepoDir, "SybeVan.ImageManager", "start"), "--no-daemon")
             {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             };

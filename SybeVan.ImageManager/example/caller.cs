@@ -1,6 +1,6 @@
 // Example caller of the image manager service (001): connects to its remoting endpoint and runs each remote call
-// on a folder it makes. Run it with 001_SybeVanImageManager/example/caller while the service runs
-// (001_SybeVanImageManager/start). Port and password come from the service's ImageManager.exe.config;
+// on a folder it makes. Run it with SybeVan.ImageManager/example/caller while the service runs
+// (SybeVan.ImageManager/start). Port and password come from the service's ImageManager.exe.config;
 // IMAGEMANAGER_PORT / IMAGEMANAGER_PASSWORD override them.
 using System;
 using System.IO;
