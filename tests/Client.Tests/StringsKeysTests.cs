@@ -16,9 +16,9 @@ namespace Client.Tests
         static string ClientSources()
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "002_SybeVanImageManagerClient")))
+            while (!Directory.Exists(Path.Combine(dir.FullName, "SybeVan.ImageManager.Client")))
                 dir = dir.Parent;
-            return Path.Combine(dir.FullName, "002_SybeVanImageManagerClient", "src");
+            return Path.Combine(dir.FullName, "SybeVan.ImageManager.Client", "src");
         }
 
         [Fact]
