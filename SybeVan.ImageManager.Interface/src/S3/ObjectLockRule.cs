@@ -49,9 +49,9 @@ namespace SybeVan.ImageManager.Interface.S3
 			// The period is written under its unit's key and the other key is deleted, so a later
 			// load cannot pick up a stale value. With mode None both keys are left untouched.
 			String alt = IsYears ? "S3RetentionPeriodInDays" : "S3RetentionPeriodInYears";
-			String motg = IsYears ? "S3RetentionPeriodInYears" : "S3RetentionPeriodInDays";
+			String unitKey = IsYears ? "S3RetentionPeriodInYears" : "S3RetentionPeriodInDays";
 
-			props.Properties[motg] = Period;
+			props.Properties[unitKey] = Period;
 			props.Properties.Delete( alt );
 		}
 
