@@ -7,11 +7,11 @@ namespace SybeVan.ImageManager.Interface
     [DataContract]
     public class RemoteImageInfo
     {
-        public RemoteImageInfo(string n, double s, DateTime c)
+        public RemoteImageInfo(string name, double fileSize, DateTime checkedStamp)
         {
-            Name = n;
-            FileSize = s;
-            CheckedStamp = c;
+            Name = name;
+            FileSize = fileSize;
+            CheckedStamp = checkedStamp;
         }
 
         [DataMember]
@@ -40,10 +40,10 @@ namespace SybeVan.ImageManager.Interface
     [DataContract]
     public class UploadInfo
     {
-        public UploadInfo(UploadState s, Byte c = 0)
+        public UploadInfo(UploadState state, Byte completedPercent = 0)
         {
-            State = s;
-            CompletedPercent = c;
+            State = state;
+            CompletedPercent = completedPercent;
         }
 
         [DataMember]

@@ -119,11 +119,11 @@ namespace SybeVan.ImageManager.Interface
 
         public ReplicationRecord() {}
 
-        public ReplicationRecord(ImageSimpleDetails i, DateTime s, DateTime c)
+        public ReplicationRecord(ImageSimpleDetails image, DateTime started, DateTime completed)
         {
-            Image = i;
-            m_started = s;
-            m_completed = c;
+            Image = image;
+            m_started = started;
+            m_completed = completed;
         }
     } // ReplicationRecord
 
