@@ -119,8 +119,7 @@ namespace SybeVan.ImageManager.Interface
     {
         static Utils()
         {
-            DateTime minDt = DateTime.MinValue;
-            MinValueUtc = minDt.ToUniversalTime();
+            MinValueUtc = DateTime.MinValue.ToUniversalTime();
         }
 
         private static DateTime MinValueUtc;
