@@ -21,7 +21,7 @@ namespace SybeVan.ImageManager.Interface.Sbos
     #endregion
 
     #region Properties
-    public bool Succeeded { get { return _sbError == 0; } }
+    public bool Succeeded { get { return Error == SbError.SB_OK_; } }
 
     public string File { get { return Utf8.BlobToString(_srcFile); } }
     public string Location { get { return string.Format("{0}:{1}", File, _srcLine); } }
