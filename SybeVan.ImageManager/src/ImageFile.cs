@@ -124,7 +124,7 @@ namespace SybeVan.ImageManager
                         fileHeader.IsBase =
                             info.DependentFileGuid == Guid.Empty &&
                             info.FileGuid != Guid.Empty &&
-                            !path.EndsWith(DirectoryWatch.IncrementalExt, true, System.Globalization.CultureInfo.GetCultureInfo(127));
+                            !path.EndsWith(DirectoryWatch.IncrementalExt, true, System.Globalization.CultureInfo.InvariantCulture);
 
                         fileHeader.LastInSpanSet = (info.IsLastInSpanSet != 0);
 

@@ -140,7 +140,7 @@ namespace SybeVan.ImageManager
       }
       catch (KeyFileException ke)
       {
-        if (imageName.EndsWith(DirectoryWatch.BaseExt, true, CultureInfo.GetCultureInfo(127)))
+        if (imageName.EndsWith(DirectoryWatch.BaseExt, true, CultureInfo.InvariantCulture))
         {
           throw new VerifyException(ke.Message);
         }
@@ -664,7 +664,7 @@ namespace SybeVan.ImageManager
                     }
                     // for base image set, require a .md5 file
                     String md5Path = Path.GetFileNameWithoutExtension(verifyRec.fileName);
-                    if (md5Path.EndsWith(DirectoryWatch.IncrementalExt, true, CultureInfo.GetCultureInfo(127)))
+                    if (md5Path.EndsWith(DirectoryWatch.IncrementalExt, true, CultureInfo.InvariantCulture))
                     {
                       md5Path = Path.GetFileNameWithoutExtension(md5Path);
                     }
