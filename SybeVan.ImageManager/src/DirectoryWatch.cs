@@ -74,16 +74,16 @@ namespace SybeVan.ImageManager {
             installDir = Path.GetDirectoryName(assemblyPath);
 
             // copy real database to new install if it doesn't exist
-            string pathback2 = Path.Combine(installDir, dbFile);
-            if (!File.Exists(pathback2)) {
+            string dbPath = Path.Combine(installDir, dbFile);
+            if (!File.Exists(dbPath)) {
                 try {
-                    File.Copy(Path.Combine(installDir, cleanDbFile), pathback2);
+                    File.Copy(Path.Combine(installDir, cleanDbFile), dbPath);
                 } catch (Exception) { }
             }
             // initialize connection string
             connectionString = new OdbcConnectionStringBuilder();
             connectionString.Driver = "Microsoft Access Driver (*.mdb)";
-            connectionString.Add("Dbq", pathback2);
+            connectionString.Add("Dbq", dbPath);
             collapseLock = new object();
         }
 
@@ -821,9 +821,9 @@ namespace SybeVan.ImageManager {
                                         string query = string.Format("SELECT COUNT(*) FROM {0} WHERE DirectoryID={1} AND Name LIKE '%.sp[fi]'", fileTable, directoryID);
                                         OdbcCommand cmd = new OdbcCommand(query, conn);
                                         int entryCount = (int)cmd.ExecuteScalar();
-                                        string[] fileNames1 = Directory.GetFiles(WatchPath, string.Format("*{0}", BaseExt));
-                                        string[] fileNames2 = Directory.GetFiles(WatchPath, string.Format("*{0}", IncrementalExt));
-                                        int fileCount = fileNames1.Length + fileNames2.Length;
+                                        string[] baseFileNames = Directory.GetFiles(WatchPath, string.Format("*{0}", BaseExt));
+                                        string[] incrementalFileNames = Directory.GetFiles(WatchPath, string.Format("*{0}", IncrementalExt));
+                                        int fileCount = baseFileNames.Length + incrementalFileNames.Length;
                                         if (entryCount != fileCount && collapseType == CollapseType.Daily) {
                                             syncTime = DateTime.Now;
                                             log.Write(string.Format("Resync - files {0}, database entries {1}", fileCount, entryCount), true);
