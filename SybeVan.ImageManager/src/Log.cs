@@ -51,8 +51,7 @@ namespace SybeVan.ImageManager
                                 int toRead = (int)(fs.Length - pos);
                                 byte[] bytes = new byte[toRead];
                                 fs.Read(bytes, 0, toRead);
-                                Encoding encoding = Encoding.UTF8;
-                                result = encoding.GetString(bytes);
+                                result = Encoding.UTF8.GetString(bytes);
                             }
 
                             logWriter = logInfo.AppendText();
@@ -163,8 +162,8 @@ namespace SybeVan.ImageManager
                 logWriter = logInfo.AppendText();
                 logWriter.AutoFlush = true;
 
-                string tokens = string.Format(@"{0}\index{1}.log", dirWatch.WatchPath, directoryId);
-                indexInfo = new FileInfo(tokens);
+                string indexPath = string.Format(@"{0}\index{1}.log", dirWatch.WatchPath, directoryId);
+                indexInfo = new FileInfo(indexPath);
 
                 if (indexInfo.Exists)
                 {
