@@ -165,8 +165,7 @@ namespace SybeVan.ImageManager
       {
         try
         {
-          string line = outLine.Data;
-          string [] tokens = line.Split(' ');
+          string [] tokens = outLine.Data.Split(' ');
           bool logIt = true;
           if (tokens.Length > 4)
           {
