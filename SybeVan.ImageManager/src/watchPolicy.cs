@@ -180,7 +180,7 @@ namespace SybeVan.ImageManager
                     do
                     {
                         bContinue = false;
-                        stk.Clear(); ;
+                        stk.Clear();
                         cmd.CommandText = string.Format("SELECT TOP 1 Name, FileGuid, CreateTime FROM {0} WHERE DirectoryID={1} AND SetGuid='{2}' AND Collapsed={3} AND CreateTime<? AND CreateTime>? ORDER BY CreateTime ASC",
                                                         DirectoryWatch.fileTable, watch.Id, set.SetGuid.ToString(), (int)type);
                         cmd.Parameters.Clear();
@@ -354,24 +354,24 @@ namespace SybeVan.ImageManager
                         System.Text.StringBuilder sb = new System.Text.StringBuilder();
                         System.Collections.ArrayList testNames = new System.Collections.ArrayList();
                         string comma = "";
-                        object obj = null;
+                        object count = null;
                         foreach (object o in deleteFiles)
                         {
                             name = o.ToString();
                             testCmd.Parameters["@Name"].Value = name;
-                            obj = testCmd.ExecuteScalar();
-                            if (null == obj)
+                            count = testCmd.ExecuteScalar();
+                            if (null == count)
                             {
                                 break;
                             }
-                            if ((int)obj == 0)
+                            if ((int)count == 0)
                             {
                                 sb.AppendFormat("{0}?", comma);
                                 testNames.Add(name);
                                 comma = ",";
                             }
                         }
-                        if (null != obj && 0 < sb.Length)
+                        if (null != count && 0 < sb.Length)
                         {
                             testCmd.Parameters.Clear();
                             testCmd.CommandText = string.Format("SELECT COUNT(*) FROM {0} WHERE DirectoryID={1} AND Collapsed>=0 AND ParentGuid IN (SELECT FileGuid FROM {0} WHERE DirectoryID={1} AND Name IN ({2}))",
@@ -380,14 +380,14 @@ namespace SybeVan.ImageManager
                             {
                                 testCmd.Parameters.Add("@Name" + n.ToString(), OdbcType.Text, 100).Value = testNames[n];
                             }
-                            obj = testCmd.ExecuteScalar();
-                            if (null != obj && 0 < (int)obj)
+                            count = testCmd.ExecuteScalar();
+                            if (null != count && 0 < (int)count)
                             {
                                 throw new Exception("dependent file exists - cannot remove marked files");
                             }
                         }
                         {
-                            if (null == obj)
+                            if (null == count)
                             {
                                 throw new Exception("database read error");
                             }
