@@ -126,7 +126,7 @@ namespace SybeVan.ImageManager.Client.Controls
                 SubfoldersWithWarningsLabel.Text = foldersWithWarningsCount.ToString();
                 SubfoldersWithWarningsLabel.Appearance.FontData.Bold = foldersWithWarningsCount > 0 ? Infragistics.Win.DefaultableBoolean.True : Infragistics.Win.DefaultableBoolean.False;
                 StoreImageCountLabel.Text = imageFileCount.ToString();
-                StoreImageSpaceLabel.Text = new ByteSize((double)folderUsedSpace, ByteUnit.MB).ToString();
+                StoreImageSpaceLabel.Text = new ByteSize(folderUsedSpace, ByteUnit.MB).ToString();
             }
             else
             {

@@ -65,7 +65,7 @@ namespace SybeVan.ImageManager.Client.Controls
 	    get { return m_items.Find( ( HeadStartJobViewItem i ) => { return i.Selected; } ); }
 	    set {
 		HeadStartJobViewItem oldSelection = SelectedItem;
-		HeadStartJobViewItem newSelection = (HeadStartJobViewItem)value;
+		HeadStartJobViewItem newSelection = value;
 
 		// The comparison is by reference, so assigning the item already selected does nothing and
 		// raises no event.

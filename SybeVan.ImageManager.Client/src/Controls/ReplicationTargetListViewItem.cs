@@ -136,16 +136,16 @@ namespace SybeVan.ImageManager.Client.Controls
             // Setup the icon and exit.
             if (!m_target.IsEnabled)
             {
-                base.Appearance.Image = (object)DISABLED_ICONS[(int)m_target.Destination.Type];
+                base.Appearance.Image = DISABLED_ICONS[(int)m_target.Destination.Type];
                 return;
             }
             else if (!m_target.IsSuccessful)
             {
-                base.Appearance.Image = (object)FAILURE_ICONS[(int)m_target.Destination.Type];
+                base.Appearance.Image = FAILURE_ICONS[(int)m_target.Destination.Type];
                 return;
             }
 
-            base.Appearance.Image = (object)NORMAL_ICONS[(int)m_target.Destination.Type];
+            base.Appearance.Image = NORMAL_ICONS[(int)m_target.Destination.Type];
         }
 
         #endregion

@@ -93,7 +93,7 @@ namespace SybeVan.ImageManager.Client.Controls
             DetailsPromptLabel.Appearance.AlphaLevel = appearance.AlphaLevel;
             DetailsLabel.Appearance.AlphaLevel = appearance.AlphaLevel;
 
-            PanelIcon.Enabled = ( ( m_state != PanelState.Disabled ) ? ( true ) : ( false ) );
+            PanelIcon.Enabled = ( m_state != PanelState.Disabled );
             WatermarkIcon.Image = (Image)appearance.Image;
 
             ResumeLayout();
