@@ -85,21 +85,14 @@ namespace SybeVan.ImageManager.Client.Controls
 		protected override void OnVisibleChanged(EventArgs e)
 		{
 
-			MethodInvoker invoker = null;
-
 			base.OnVisibleChanged(e);
 
 			if (this.Visible == true)
 			{
 
-				if (invoker == null)
-				{
-					invoker = delegate() { this.HostTextEditor.Focus(); };
-				}
-
 				// Deferring the focus call lets it take effect after the visibility change has
 				// finished.
-				this.BeginInvoke(invoker);
+				this.BeginInvoke((MethodInvoker)delegate() { this.HostTextEditor.Focus(); });
 
 			}
 

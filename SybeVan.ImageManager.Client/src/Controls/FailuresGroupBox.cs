@@ -88,7 +88,7 @@ namespace SybeVan.ImageManager.Client.Controls
         {
             // Clearing the panel inside this block raises ControlRemoved for each old item, and
             // that handler disposes it, so items from an earlier refresh are never reused.
-            using (RedrawOptimizer optimizer = new RedrawOptimizer(this.ContentPanel))
+            using (new RedrawOptimizer(this.ContentPanel))
             {
                 // Clear existing items
                 this.ContentPanel.Controls.Clear();

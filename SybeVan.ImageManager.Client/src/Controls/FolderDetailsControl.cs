@@ -256,22 +256,17 @@ namespace SybeVan.ImageManager.Client.Controls
 
         private void ChainShortestPath_Click(object sender, EventArgs e)
         {
-            MethodInvoker func = null;
             if (clickedItem != null)
             {
-                if (func == null)
+                HandleExceptions(delegate()
                 {
-                    func = delegate()
+                    ChainForm chainForm;
+                    using (new HourglassCursor())
                     {
-                        ChainForm chainForm;
-                        using (new HourglassCursor())
-                        {
-                            chainForm = new ChainForm(m_folder, true) {Snapshot = clickedItem.Snapshot};
-                            chainForm.ShowCentered(Application.OpenForms[0]);
-                        }
-                    };
-                }
-                HandleExceptions(func);
+                        chainForm = new ChainForm(m_folder, true) {Snapshot = clickedItem.Snapshot};
+                        chainForm.ShowCentered(Application.OpenForms[0]);
+                    }
+                });
             }
         }
 
@@ -319,22 +314,17 @@ namespace SybeVan.ImageManager.Client.Controls
 
         private void viewChainUnusedToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            MethodInvoker func = null;
             if (clickedItem != null)
             {
-                if (func == null)
+                HandleExceptions(delegate()
                 {
-                    func = delegate()
+                    ChainForm chainForm;
+                    using (new HourglassCursor())
                     {
-                        ChainForm chainForm;
-                        using (new HourglassCursor())
-                        {
-                            chainForm = new ChainForm(m_folder, false) {Snapshot = clickedItem.Snapshot};
-                            chainForm.ShowCentered(Application.OpenForms[0]);
-                        }
-                    };
-                }
-                HandleExceptions(func);
+                        chainForm = new ChainForm(m_folder, false) {Snapshot = clickedItem.Snapshot};
+                        chainForm.ShowCentered(Application.OpenForms[0]);
+                    }
+                });
             }
         }
 

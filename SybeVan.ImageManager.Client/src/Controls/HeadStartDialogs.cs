@@ -51,14 +51,13 @@ namespace SybeVan.ImageManager.Client.Controls
         {
             get
             {
-                string s = string.Format(
+                return string.Format(
                     "{0} ({1}: {2} {3})",
                     Snapshot.Filename,
                     Snapshot.Volume,
                     Snapshot.VolumeType.ToString().ToUpper(),
                     new ByteSize(Snapshot.VolumeSizeMB, ByteUnit.MB)
                     );
-                return s;
             }
         }
         public HeadStartTarget Target { get; set; }

@@ -40,7 +40,7 @@ namespace SybeVan.ImageManager.Client.Controls
 
         public void Add(HeadStartJobType jobType, HeadStartTarget target)
         {
-            using (var _ = new RedrawOptimizer(this.TargetsPanel))
+            using (new RedrawOptimizer(this.TargetsPanel))
             {
                 var item = new HeadStartTargetItem(jobType, target);
                 item.Dock = DockStyle.Top;
@@ -53,7 +53,7 @@ namespace SybeVan.ImageManager.Client.Controls
         {
             // One RedrawOptimizer spans the whole loop and is disposed only after the last row is
             // added, instead of once per row as repeated Add calls would do.
-            using (var _ = new RedrawOptimizer(this.TargetsPanel))
+            using (new RedrawOptimizer(this.TargetsPanel))
             {
                 foreach (var target in targets)
                 {
