@@ -82,13 +82,13 @@ namespace SybeVan.ImageManager.Client.Controls
         /// <param name="agent">The currently selected agent</param>
         public void RefreshContents(IAgent agent)
         {
-            DefaultableBoolean isDisabled = agent == null ? DefaultableBoolean.False : DefaultableBoolean.True;
+            DefaultableBoolean isEnabled = agent == null ? DefaultableBoolean.False : DefaultableBoolean.True;
             ConnectItem.Settings.Enabled = DefaultableBoolean.True;
-            DisconnectItem.Settings.Enabled = isDisabled;
-            StartProcessingItem.Settings.Enabled = isDisabled;
-            NotificationSettingsItem.Settings.Enabled = isDisabled;
-            AgentLicensingItem.Settings.Enabled = isDisabled;
-            AgentSettingsItem.Settings.Enabled = isDisabled;
+            DisconnectItem.Settings.Enabled = isEnabled;
+            StartProcessingItem.Settings.Enabled = isEnabled;
+            NotificationSettingsItem.Settings.Enabled = isEnabled;
+            AgentLicensingItem.Settings.Enabled = isEnabled;
+            AgentSettingsItem.Settings.Enabled = isEnabled;
         }
 
         #endregion
