@@ -123,14 +123,14 @@ namespace SybeVan.ImageManager.Client.Controls
                 // This is the width left for the title after its left offset, the three buttons
                 // with the pixel before each, and the padding. At the designer width, 666 - 36 -
                 // 3×19 - 6 = 567.
-                int buttonsWidth = Width - NameHyperlink.Left - EnableDisableButton.Width - FinalizeButton.Width - RemoveButton.Width - 3 - NAME_BUTTON_PADDING;
+                int availableWidth = Width - NameHyperlink.Left - EnableDisableButton.Width - FinalizeButton.Width - RemoveButton.Width - 3 - NAME_BUTTON_PADDING;
                 // A length of -1 makes the link cover the whole text, including any suffix
                 // appended above.
                 NameHyperlink.LinkArea = new LinkArea(0, -1);
                 // A title that fits auto-sizes so the buttons follow it closely; a longer one
                 // keeps the fixed width, where AutoEllipsis trims it.
-                NameHyperlink.AutoSize = titleSize.Width < buttonsWidth;
-                NameHyperlink.Width = buttonsWidth;
+                NameHyperlink.AutoSize = titleSize.Width < availableWidth;
+                NameHyperlink.Width = availableWidth;
             }
 
             EnableDisableButton.Appearance.Image = m_job.IsEnabled ? Properties.Resources.Toolbar_Pause : Properties.Resources.Toolbar_Play;
