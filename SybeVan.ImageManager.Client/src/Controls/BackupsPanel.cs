@@ -68,9 +68,9 @@ namespace SybeVan.ImageManager.Client.Controls
         {
             new RedrawOptimizer(this, delegate
             {
-                DateTime oldDate = m_service.LatestBackupTime;
+                DateTime latestBackupTime = m_service.LatestBackupTime;
 
-				if (this.CalendarComboEditor.Value != null && oldDate.Date == ((DateTime)this.CalendarComboEditor.Value).Date)
+				if (this.CalendarComboEditor.Value != null && latestBackupTime.Date == ((DateTime)this.CalendarComboEditor.Value).Date)
 				{
                     this.CalendarCombo_ValueChanged(this, EventArgs.Empty);
 				}
