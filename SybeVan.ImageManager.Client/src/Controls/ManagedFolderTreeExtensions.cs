@@ -49,16 +49,16 @@ namespace SybeVan.ImageManager.Client.Controls
 				var activity = ((ManagedFolderTree.ActivityNode)collection[i]).Activity;
 				if (node.Activity.ActivityType < activity.ActivityType) continue;
 				if (node.Activity.ActivityType > activity.ActivityType) break;
-				int j = 0;
+				int comparison = 0;
 				if (node.Activity.ActivityType == ActivityType.Replication)
-					j = ((ReplicationActivity)node.Activity).LocationType.CompareTo(((ReplicationActivity)activity).LocationType);
+					comparison = ((ReplicationActivity)node.Activity).LocationType.CompareTo(((ReplicationActivity)activity).LocationType);
 				else if (node.Activity.ActivityType == ActivityType.HeadStart)
-					j = ((HeadStartActivity)node.Activity).JobType.CompareTo(((HeadStartActivity)activity).JobType);
-				if (j == -1) continue;
-				if (j == 1) break;
-				j = string.Compare(node.Activity.Name, activity.Name, StringComparison.CurrentCulture);
-				if (j == -1) continue;
-				if (j == 1) break;
+					comparison = ((HeadStartActivity)node.Activity).JobType.CompareTo(((HeadStartActivity)activity).JobType);
+				if (comparison == -1) continue;
+				if (comparison == 1) break;
+				comparison = string.Compare(node.Activity.Name, activity.Name, StringComparison.CurrentCulture);
+				if (comparison == -1) continue;
+				if (comparison == 1) break;
 			}
 
 			++i;
