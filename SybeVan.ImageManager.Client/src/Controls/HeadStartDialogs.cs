@@ -114,21 +114,21 @@ namespace SybeVan.ImageManager.Client.Controls
     public class HeadStartBaseImageListViewItem : UltraListViewItem
     {
         HsrContext m_context;
-        public HeadStartBaseImageListViewItem(HsrContext e)
+        public HeadStartBaseImageListViewItem(HsrContext context)
             : base(
             // key 
-            DriveLetterFormatter.Format(e.Snapshot.Volume),
+            DriveLetterFormatter.Format(context.Snapshot.Volume),
             // subitems
             new UltraListViewSubItem[] {
-                new FilenameSubItem(e.Snapshot), 
-                new TypeSubItem(e.Snapshot), 
-                new VolumeSizeSubItem(e.Snapshot), 
-                new FileSizeSubItem(e.Snapshot) }
+                new FilenameSubItem(context.Snapshot), 
+                new TypeSubItem(context.Snapshot), 
+                new VolumeSizeSubItem(context.Snapshot), 
+                new FileSizeSubItem(context.Snapshot) }
             )
         {
-            m_context = e;
-            Enabled = e.Enabled;
-            CheckState = e.Selected ? CheckState.Checked : CheckState.Unchecked;
+            m_context = context;
+            Enabled = context.Enabled;
+            CheckState = context.Selected ? CheckState.Checked : CheckState.Unchecked;
 
             Appearance.Image = ImageManager.Client.Properties.Resources.Volume_16x16;
         }
