@@ -32,7 +32,7 @@ namespace SybeVan.ImageManager.Client.Controls
 			Override.NodeAppearance.Image = Properties.Resources.EsxBrowser_HostFolder_16x16;
 		}
 
-		private void CreateClusterComputerResource(ManagedObjectReference moref)
+		private void CreateClusterComputeResource(ManagedObjectReference moref)
 		{
 			m_container = (ClusterComputeResource)m_client.GetView(moref, null);
 			m_resourcePool = (ResourcePool)m_client.GetView(((ClusterComputeResource)m_container).ResourcePool, null);
@@ -40,7 +40,7 @@ namespace SybeVan.ImageManager.Client.Controls
 			Override.NodeAppearance.Image = Properties.Resources.EsxBrowser_Cluster_16x16;
 		}
 
-		private void CreateComputerResource(ManagedObjectReference moref)
+		private void CreateComputeResource(ManagedObjectReference moref)
 		{
 			m_container = (ComputeResource)m_client.GetView(moref, null);
 			m_resourcePool = (ResourcePool)m_client.GetView(((ComputeResource)m_container).ResourcePool, null);
@@ -88,8 +88,8 @@ namespace SybeVan.ImageManager.Client.Controls
 		{
 			new SupportedManagedType(typeof(Datacenter),					(t, r) => t.CreateDatacenter(r)),
 			new SupportedManagedType(typeof(Folder),						(t, r) => t.CreateFolder(r)),
-			new SupportedManagedType(typeof(ClusterComputeResource),		(t, r) => t.CreateClusterComputerResource(r)),
-			new SupportedManagedType(typeof(ComputeResource),				(t, r) => t.CreateComputerResource(r)),
+			new SupportedManagedType(typeof(ClusterComputeResource),		(t, r) => t.CreateClusterComputeResource(r)),
+			new SupportedManagedType(typeof(ComputeResource),				(t, r) => t.CreateComputeResource(r)),
 			new SupportedManagedType(typeof(VirtualApp),					(t, r) => t.CreateVirtualApp(r)),
 			new SupportedManagedType(typeof(ResourcePool),					(t, r) => t.CreateResourcePool(r)),
 		};
