@@ -20,7 +20,7 @@ namespace SybeVan.ImageManager.Client.Forms
 			this.RetainIntraDailysDaysLabel.Text = string.Format(this.RetainIntraDailysDaysLabel.Text, this.RetainIntraDailysEditor.MinValue, this.RetainIntraDailysEditor.MaxValue);
 			this.RetainConsolidatedDailysDaysLabel.Text = string.Format(this.RetainConsolidatedDailysDaysLabel.Text, this.RetainConsolidatedDailysEditor.MinValue, this.RetainConsolidatedDailysEditor.MaxValue);
 			this.RetainConsolidatedWeeklysDaysLabel.Text = string.Format(this.RetainConsolidatedWeeklysDaysLabel.Text, this.RetainConsolidatedWeeklysEditor.MinValue, this.RetainConsolidatedWeeklysEditor.MaxValue);
-			this.RetainConsolidatedMonthlysMonthsLabel.Text = string.Format(this.RetainConsolidatedMonthlysMonthsLabel.Text, this.RetainConsolidatedMonthlsEditor.MinValue, this.RetainConsolidatedMonthlsEditor.MaxValue);
+			this.RetainConsolidatedMonthlysMonthsLabel.Text = string.Format(this.RetainConsolidatedMonthlysMonthsLabel.Text, this.RetainConsolidatedMonthlysEditor.MinValue, this.RetainConsolidatedMonthlysEditor.MaxValue);
 
 			m_agentPolicy = agentSettings.AgentRetentionPolicyIsSupported ? agentSettings.AgentRetentionPolicy : null;
 			m_folderPolicy = service.Policy;
@@ -61,7 +61,7 @@ namespace SybeVan.ImageManager.Client.Forms
 				CleanupConsolidatedMonthlysCheckBox.Checked = effectivePolicy.MonthsToRetainConsolidatedMonthlyImages > 0;
 				if (effectivePolicy.MonthsToRetainConsolidatedMonthlyImages > 0)
 				{
-					RetainConsolidatedMonthlsEditor.Value = new NumericRange<ushort>(RetainConsolidatedMonthlsEditor.MinValue, RetainConsolidatedMonthlsEditor.MaxValue).Constrain((ushort)effectivePolicy.MonthsToRetainConsolidatedMonthlyImages);
+					RetainConsolidatedMonthlysEditor.Value = new NumericRange<ushort>(RetainConsolidatedMonthlysEditor.MinValue, RetainConsolidatedMonthlysEditor.MaxValue).Constrain((ushort)effectivePolicy.MonthsToRetainConsolidatedMonthlyImages);
 				}
 			}
 		}
@@ -85,7 +85,7 @@ namespace SybeVan.ImageManager.Client.Forms
 				m_folderPolicy.DaysToRetainIntraDailyImages = Convert.ToUInt16(RetainIntraDailysEditor.Value);
 				m_folderPolicy.DaysToRetainConsolidatedDailyImages = Convert.ToUInt16(RetainConsolidatedDailysEditor.Value);
 				m_folderPolicy.DaysToRetainConsolidatedWeeklyImages = Convert.ToUInt16(RetainConsolidatedWeeklysEditor.Value);
-				m_folderPolicy.MonthsToRetainConsolidatedMonthlyImages = (CleanupConsolidatedMonthlysCheckBox.Checked) ? Convert.ToInt16(RetainConsolidatedMonthlsEditor.Value) : (short)(-1);
+				m_folderPolicy.MonthsToRetainConsolidatedMonthlyImages = (CleanupConsolidatedMonthlysCheckBox.Checked) ? Convert.ToInt16(RetainConsolidatedMonthlysEditor.Value) : (short)(-1);
 				m_folderPolicy.MoveConsolidatedImages = MoveConsolidatedImagesCheckBox.Checked;
 				m_folderPolicy.Save();
 			}
@@ -113,7 +113,7 @@ namespace SybeVan.ImageManager.Client.Forms
 				return;
 			}
 			this.RetainConsolidatedMonthlysLabel.Enabled = CleanupConsolidatedMonthlysCheckBox.Checked;
-			this.RetainConsolidatedMonthlsEditor.Enabled = CleanupConsolidatedMonthlysCheckBox.Checked;
+			this.RetainConsolidatedMonthlysEditor.Enabled = CleanupConsolidatedMonthlysCheckBox.Checked;
 			this.RetainConsolidatedMonthlysMonthsLabel.Enabled = CleanupConsolidatedMonthlysCheckBox.Checked;
 		}
 
@@ -139,7 +139,7 @@ namespace SybeVan.ImageManager.Client.Forms
 		private System.Windows.Forms.Panel RetentionPanel;
 		private Infragistics.Win.Misc.UltraLabel MoveConsolidatedImagesNoteLabel;
 		private Infragistics.Win.Misc.UltraLabel RetainConsolidatedMonthlysMonthsLabel;
-		private Infragistics.Win.UltraWinEditors.UltraNumericEditor RetainConsolidatedMonthlsEditor;
+		private Infragistics.Win.UltraWinEditors.UltraNumericEditor RetainConsolidatedMonthlysEditor;
 		private Infragistics.Win.Misc.UltraLabel RetainConsolidatedMonthlysLabel;
 		private Infragistics.Win.UltraWinEditors.UltraCheckEditor CleanupConsolidatedMonthlysCheckBox;
 		private System.Windows.Forms.Panel MoveConsolidatedImagesPanel;
@@ -211,7 +211,7 @@ namespace SybeVan.ImageManager.Client.Forms
 			this.RetainConsolidatedMonthlysPanel = new System.Windows.Forms.Panel();
 			this.RetainConsolidatedMonthlysMonthsLabel = new Infragistics.Win.Misc.UltraLabel();
 			this.CleanupConsolidatedMonthlysCheckBox = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
-			this.RetainConsolidatedMonthlsEditor = new Infragistics.Win.UltraWinEditors.UltraNumericEditor();
+			this.RetainConsolidatedMonthlysEditor = new Infragistics.Win.UltraWinEditors.UltraNumericEditor();
 			this.RetainConsolidatedMonthlysLabel = new Infragistics.Win.Misc.UltraLabel();
 			this.RetentionTopPanel = new System.Windows.Forms.Panel();
 			this.RetainIntraDailysDaysLabel = new Infragistics.Win.Misc.UltraLabel();
@@ -238,7 +238,7 @@ namespace SybeVan.ImageManager.Client.Forms
 			((System.ComponentModel.ISupportInitialize)(this.MoveConsolidatedImagesCheckBox)).BeginInit();
 			this.RetainConsolidatedMonthlysPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.CleanupConsolidatedMonthlysCheckBox)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.RetainConsolidatedMonthlsEditor)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.RetainConsolidatedMonthlysEditor)).BeginInit();
 			this.RetentionTopPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.RetainConsolidatedWeeklysEditor)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.RetainConsolidatedDailysEditor)).BeginInit();
@@ -338,7 +338,7 @@ namespace SybeVan.ImageManager.Client.Forms
 			// 
 			this.RetainConsolidatedMonthlysPanel.Controls.Add(this.RetainConsolidatedMonthlysMonthsLabel);
 			this.RetainConsolidatedMonthlysPanel.Controls.Add(this.CleanupConsolidatedMonthlysCheckBox);
-			this.RetainConsolidatedMonthlysPanel.Controls.Add(this.RetainConsolidatedMonthlsEditor);
+			this.RetainConsolidatedMonthlysPanel.Controls.Add(this.RetainConsolidatedMonthlysEditor);
 			this.RetainConsolidatedMonthlysPanel.Controls.Add(this.RetainConsolidatedMonthlysLabel);
 			this.RetainConsolidatedMonthlysPanel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.RetainConsolidatedMonthlysPanel.Location = new System.Drawing.Point(18, 88);
@@ -372,24 +372,24 @@ namespace SybeVan.ImageManager.Client.Forms
 			this.CleanupConsolidatedMonthlysCheckBox.Text = "Cleanup consolidated monthly image files (-cm)";
 			this.CleanupConsolidatedMonthlysCheckBox.CheckedChanged += new System.EventHandler(this.CleanupConsolidatedMonthlysCheckBox_CheckedChanged);
 			// 
-			// RetainConsolidatedMonthlsEditor
+			// RetainConsolidatedMonthlysEditor
 			// 
 			appearance3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))),((int)(((byte)(249)))),((int)(((byte)(252)))));
-			this.RetainConsolidatedMonthlsEditor.Appearance = appearance3;
-			this.RetainConsolidatedMonthlsEditor.AutoSize = false;
-			this.RetainConsolidatedMonthlsEditor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(249)))), ((int)(((byte)(252)))));
-			this.RetainConsolidatedMonthlsEditor.Location = new System.Drawing.Point(410, 29);
-			this.RetainConsolidatedMonthlsEditor.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
-			this.RetainConsolidatedMonthlsEditor.MaskInput = "nnn";
-			this.RetainConsolidatedMonthlsEditor.MaxValue = ((object)(120));
-			this.RetainConsolidatedMonthlsEditor.MinValue = ((object)(1));
-			this.RetainConsolidatedMonthlsEditor.Name = "RetainConsolidatedMonthlsEditor";
-			this.RetainConsolidatedMonthlsEditor.Size = new System.Drawing.Size(49, 22);
-			this.RetainConsolidatedMonthlsEditor.SpinButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
-			this.RetainConsolidatedMonthlsEditor.SpinIncrement = ((object)(1));
-			this.RetainConsolidatedMonthlsEditor.TabIndex = 2;
-			this.RetainConsolidatedMonthlsEditor.TabNavigation = Infragistics.Win.UltraWinMaskedEdit.MaskedEditTabNavigation.NextControl;
-			this.RetainConsolidatedMonthlsEditor.Value = ((object)(12));
+			this.RetainConsolidatedMonthlysEditor.Appearance = appearance3;
+			this.RetainConsolidatedMonthlysEditor.AutoSize = false;
+			this.RetainConsolidatedMonthlysEditor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(249)))), ((int)(((byte)(252)))));
+			this.RetainConsolidatedMonthlysEditor.Location = new System.Drawing.Point(410, 29);
+			this.RetainConsolidatedMonthlysEditor.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
+			this.RetainConsolidatedMonthlysEditor.MaskInput = "nnn";
+			this.RetainConsolidatedMonthlysEditor.MaxValue = ((object)(120));
+			this.RetainConsolidatedMonthlysEditor.MinValue = ((object)(1));
+			this.RetainConsolidatedMonthlysEditor.Name = "RetainConsolidatedMonthlysEditor";
+			this.RetainConsolidatedMonthlysEditor.Size = new System.Drawing.Size(49, 22);
+			this.RetainConsolidatedMonthlysEditor.SpinButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+			this.RetainConsolidatedMonthlysEditor.SpinIncrement = ((object)(1));
+			this.RetainConsolidatedMonthlysEditor.TabIndex = 2;
+			this.RetainConsolidatedMonthlysEditor.TabNavigation = Infragistics.Win.UltraWinMaskedEdit.MaskedEditTabNavigation.NextControl;
+			this.RetainConsolidatedMonthlysEditor.Value = ((object)(12));
 			// 
 			// RetainConsolidatedMonthlysLabel
 			// 
@@ -649,7 +649,7 @@ namespace SybeVan.ImageManager.Client.Forms
 			((System.ComponentModel.ISupportInitialize)(this.MoveConsolidatedImagesCheckBox)).EndInit();
 			this.RetainConsolidatedMonthlysPanel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.CleanupConsolidatedMonthlysCheckBox)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.RetainConsolidatedMonthlsEditor)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.RetainConsolidatedMonthlysEditor)).EndInit();
 			this.RetentionTopPanel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.RetainConsolidatedWeeklysEditor)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.RetainConsolidatedDailysEditor)).EndInit();
