@@ -29,7 +29,7 @@ namespace SybeVan.ImageManager.Client.Forms
 			EnableCheckBox_CheckedChanged(null, EventArgs.Empty);
 		}
 
-		private void RetentionSettingsFormForm_LoadSettings(object sender, EventArgs e)
+		private void RetentionSettingsForm_LoadSettings(object sender, EventArgs e)
 		{
 			if (null == m_agentPolicy)
 			{
@@ -66,7 +66,7 @@ namespace SybeVan.ImageManager.Client.Forms
 			}
 		}
 
-		private void RetentionSettingsFormForm_SaveSettings(object sender, CancelEventArgs e)
+		private void RetentionSettingsForm_SaveSettings(object sender, CancelEventArgs e)
 		{
 			if (null == m_agentPolicy)
 			{
@@ -637,8 +637,8 @@ namespace SybeVan.ImageManager.Client.Forms
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "RetentionSettingsForm";
 			this.Text = "Retention Settings";
-			this.LoadSettings += new System.EventHandler(this.RetentionSettingsFormForm_LoadSettings);
-			this.SaveSettings += new System.ComponentModel.CancelEventHandler(this.RetentionSettingsFormForm_SaveSettings);
+			this.LoadSettings += new System.EventHandler(this.RetentionSettingsForm_LoadSettings);
+			this.SaveSettings += new System.ComponentModel.CancelEventHandler(this.RetentionSettingsForm_SaveSettings);
 			this.Controls.SetChildIndex(this.ButtonPanel, 0);
 			this.Controls.SetChildIndex(this.ContentPanel, 0);
 			this.ButtonPanel.ResumeLayout(false);
