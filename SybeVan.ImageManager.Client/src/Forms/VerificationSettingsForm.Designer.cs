@@ -123,7 +123,7 @@ namespace SybeVan.ImageManager.Client.Forms
             // 
             // VerifyExistingImagesIntervalLabel
             // 
-            this.VerifyExistingImagesIntervalLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.VerifyExistingImagesIntervalLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             appearance4.BackColor = System.Drawing.Color.Transparent;
             appearance4.TextVAlignAsString = "Middle";
             this.VerifyExistingImagesIntervalLabel.Appearance = appearance4;
@@ -135,7 +135,7 @@ namespace SybeVan.ImageManager.Client.Forms
             // 
             // VerifyExistingImagesIntervalEditor
             // 
-            this.VerifyExistingImagesIntervalEditor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.VerifyExistingImagesIntervalEditor.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             appearance5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(249)))), ((int)(((byte)(252)))));
             this.VerifyExistingImagesIntervalEditor.Appearance = appearance5;
             this.VerifyExistingImagesIntervalEditor.AutoSize = false;
