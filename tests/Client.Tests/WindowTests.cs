@@ -20,7 +20,7 @@ using MessageBox = SybeVan.ImageManager.Client.Forms.MessageBox;
 namespace Client.Tests
 {
 	/// <summary>
-	/// Jobs C1-C12 through the client's main window, on a UI thread of their own, against the agent stand-in.
+	/// The client's jobs through its main window, on a UI thread of their own, against the agent stand-in.
 	/// </summary>
 	public class WindowTests : IClassFixture<AgentStandInFixture>
 	{
@@ -204,7 +204,7 @@ namespace Client.Tests
 		#endregion
 
 		[Fact]
-		public void C1_Login_EmptyServerKeepsConnectDisabled_WrongPasswordBringsTheLoginBackWithTheMessage()
+		public void Login_EmptyServerKeepsConnectDisabled_WrongPasswordBringsTheLoginBackWithTheMessage()
 		{
 			OnUiThread(() =>
 			{
@@ -224,7 +224,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C2_FolderList_AfterLogin_ShowsTheManagedFoldersUnderTheAgentsName()
+		public void FolderList_AfterLogin_ShowsTheManagedFoldersUnderTheAgentsName()
 		{
 			ManagedFolder folder = NewManagedFolder();
 			OnUiThread(() =>
@@ -239,7 +239,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C3_Manage_AddsThePickedFolder_Unmanage_RemovesIt()
+		public void Manage_AddsThePickedFolder_Unmanage_RemovesIt()
 		{
 			string path = NewFolder();
 			OnUiThread(() =>
@@ -271,7 +271,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C4_FolderDetails_ListsTheImagesOfTheLastWeek_AndOpensTheChainForm()
+		public void FolderDetails_ListsTheImagesOfTheLastWeek_AndOpensTheChainForm()
 		{
 			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-1).AddHours(8));
 			OnUiThread(() =>
@@ -292,7 +292,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C4b_FolderDetails_OnTheWarningsPage_GoBackToTheFolderPageWhenARefreshFindsNoIssues()
+		public void FolderDetails_OnTheWarningsPage_GoBackToTheFolderPageWhenARefreshFindsNoIssues()
 		{
 			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-5));
 			SetInactivityDays(1);
@@ -321,7 +321,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C5_BackupsPanel_ShowsTheBackupTimesOfTheLatestDay()
+		public void BackupsPanel_ShowsTheBackupTimesOfTheLatestDay()
 		{
 			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-2).AddHours(8));
 			OnUiThread(() =>
@@ -336,7 +336,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C5b_BackupsPanel_WithTheDateCleared_DayArrowsAndRefreshShowNoError()
+		public void BackupsPanel_WithTheDateCleared_DayArrowsAndRefreshShowNoError()
 		{
 			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-2).AddHours(8));
 			OnUiThread(() =>
@@ -356,7 +356,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C6_VerificationSettings_SavedInItsForm_ReachTheAgent()
+		public void VerificationSettings_SavedInItsForm_ReachTheAgent()
 		{
 			ManagedFolder folder = NewManagedFolder();
 			Assert.True(folder.FindService<IVerificationService>().Policy.VerifyNewImages);
@@ -377,7 +377,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C7_ConsolidationSettings_SavedInItsForm_ReachTheAgent()
+		public void ConsolidationSettings_SavedInItsForm_ReachTheAgent()
 		{
 			ManagedFolder folder = NewManagedFolder();
 			bool enabled = folder.FindService<IConsolidationService>().Policy.IsEnabled;
@@ -398,7 +398,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C8_RetentionSettings_OverridingTheAgentsPolicyInItsForm_ReachTheAgent()
+		public void RetentionSettings_OverridingTheAgentsPolicyInItsForm_ReachTheAgent()
 		{
 			ManagedFolder folder = NewManagedFolder();
 			bool agentEnabled = folder.Agent.AgentSettings.AgentRetentionPolicy.IsEnabled;
@@ -421,7 +421,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C9_ReplicationTarget_AddedInItsDialog_AppearsInThePanel()
+		public void ReplicationTarget_AddedInItsDialog_AppearsInThePanel()
 		{
 			ManagedFolder folder = NewManagedFolder();
 			string destination = NewFolder();
@@ -446,7 +446,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C10_HeadStartJob_AddedInItsDialog_AppearsInThePanel_RefusedInputKeepsTheDialogOpen()
+		public void HeadStartJob_AddedInItsDialog_AppearsInThePanel_RefusedInputKeepsTheDialogOpen()
 		{
 			ManagedFolder folder = NewManagedFolder(DateTime.Today.AddDays(-1).AddHours(8));
 			string disks = NewFolder();
@@ -475,7 +475,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C10b_HeadStartTargetSettings_SavedWithoutANewPassword_KeepTheTargetsPassword()
+		public void HeadStartTargetSettings_SavedWithoutANewPassword_KeepTheTargetsPassword()
 		{
 			HeadStartTarget target = new HeadStartTarget
 			{
@@ -557,7 +557,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C11_Activation_IsRefused_AndTheAgentStaysUnlicensed()
+		public void Activation_IsRefused_AndTheAgentStaysUnlicensed()
 		{
 			string error = null;
 			OnUiThread(() =>
@@ -581,7 +581,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C12_AgentTasks_SaveNotificationSettings_StartProcessing_AndDisconnect()
+		public void AgentTasks_SaveNotificationSettings_StartProcessing_AndDisconnect()
 		{
 			OnUiThread(() =>
 			{
