@@ -6,11 +6,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S13VerifyTests
+    public class VerifyTests
     {
         private readonly ServiceFixture service;
 
-        public S13VerifyTests(ServiceFixture service)
+        public VerifyTests(ServiceFixture service)
         {
             this.service = service;
         }

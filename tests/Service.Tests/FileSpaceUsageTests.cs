@@ -5,11 +5,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S07FileSpaceUsageTests
+    public class FileSpaceUsageTests
     {
         private readonly ServiceFixture service;
 
-        public S07FileSpaceUsageTests(ServiceFixture service)
+        public FileSpaceUsageTests(ServiceFixture service)
         {
             this.service = service;
         }

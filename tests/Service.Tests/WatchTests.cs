@@ -6,11 +6,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S10WatchTests
+    public class WatchTests
     {
         private readonly ServiceFixture service;
 
-        public S10WatchTests(ServiceFixture service)
+        public WatchTests(ServiceFixture service)
         {
             this.service = service;
         }

@@ -4,11 +4,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S04GetPoliciesTests
+    public class GetPoliciesTests
     {
         private readonly ServiceFixture service;
 
-        public S04GetPoliciesTests(ServiceFixture service)
+        public GetPoliciesTests(ServiceFixture service)
         {
             this.service = service;
         }

@@ -5,11 +5,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S09SubdirectoriesTests
+    public class SubdirectoriesTests
     {
         private readonly ServiceFixture service;
 
-        public S09SubdirectoriesTests(ServiceFixture service)
+        public SubdirectoriesTests(ServiceFixture service)
         {
             this.service = service;
         }

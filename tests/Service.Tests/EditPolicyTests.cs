@@ -5,11 +5,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S05EditPolicyTests
+    public class EditPolicyTests
     {
         private readonly ServiceFixture service;
 
-        public S05EditPolicyTests(ServiceFixture service)
+        public EditPolicyTests(ServiceFixture service)
         {
             this.service = service;
         }

@@ -5,11 +5,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S11CollapseTests
+    public class CollapseTests
     {
         private readonly ServiceFixture service;
 
-        public S11CollapseTests(ServiceFixture service)
+        public CollapseTests(ServiceFixture service)
         {
             this.service = service;
         }

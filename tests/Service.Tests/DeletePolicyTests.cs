@@ -6,11 +6,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S06DeletePolicyTests
+    public class DeletePolicyTests
     {
         private readonly ServiceFixture service;
 
-        public S06DeletePolicyTests(ServiceFixture service)
+        public DeletePolicyTests(ServiceFixture service)
         {
             this.service = service;
         }

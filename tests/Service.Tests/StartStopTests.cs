@@ -9,11 +9,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S01StartStopTests
+    public class StartStopTests
     {
         private readonly ServiceFixture service;
 
-        public S01StartStopTests(ServiceFixture service)
+        public StartStopTests(ServiceFixture service)
         {
             this.service = service;
         }

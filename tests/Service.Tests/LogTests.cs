@@ -4,11 +4,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S08LogTests
+    public class LogTests
     {
         private readonly ServiceFixture service;
 
-        public S08LogTests(ServiceFixture service)
+        public LogTests(ServiceFixture service)
         {
             this.service = service;
         }

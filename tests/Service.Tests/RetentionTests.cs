@@ -5,11 +5,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S12RetentionTests
+    public class RetentionTests
     {
         private readonly ServiceFixture service;
 
-        public S12RetentionTests(ServiceFixture service)
+        public RetentionTests(ServiceFixture service)
         {
             this.service = service;
         }

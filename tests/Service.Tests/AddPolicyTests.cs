@@ -7,11 +7,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S03AddPolicyTests
+    public class AddPolicyTests
     {
         private readonly ServiceFixture service;
 
-        public S03AddPolicyTests(ServiceFixture service)
+        public AddPolicyTests(ServiceFixture service)
         {
             this.service = service;
         }

@@ -5,11 +5,11 @@ using Xunit;
 namespace SybeVan.ImageManager.Service.Tests
 {
     [Collection("Service")]
-    public class S02ConnectTests
+    public class ConnectTests
     {
         private readonly ServiceFixture service;
 
-        public S02ConnectTests(ServiceFixture service)
+        public ConnectTests(ServiceFixture service)
         {
             this.service = service;
         }
