@@ -391,10 +391,10 @@ namespace SybeVan.ImageManager
 
             try
             {
-                RegistryKey globalDatabaseKey = Registry.LocalMachine.OpenSubKey(ImageManagerSrvc.WatchesKey);
-                if (globalDatabaseKey != null)
+                RegistryKey watchesKey = Registry.LocalMachine.OpenSubKey(ImageManagerSrvc.WatchesKey);
+                if (watchesKey != null)
                 {
-                    string[] directoryWatchKeys = globalDatabaseKey.GetSubKeyNames();
+                    string[] directoryWatchKeys = watchesKey.GetSubKeyNames();
 
                     foreach (string dwKey in directoryWatchKeys)
                     {
@@ -410,7 +410,7 @@ namespace SybeVan.ImageManager
                                         break;
                                     }
 
-                                    using (RegistryKey dirWatchKey = globalDatabaseKey.OpenSubKey(dwKey))
+                                    using (RegistryKey dirWatchKey = watchesKey.OpenSubKey(dwKey))
                                     {
                                         // This occasionally throws a TypeInitializationException that wraps the
                                         // inner exception from DirectoryWatch constructor
@@ -434,7 +434,7 @@ namespace SybeVan.ImageManager
                             }
                         }
                     }
-                    globalDatabaseKey.Close();
+                    watchesKey.Close();
                 }
 
                 if (!stop)

@@ -27,15 +27,15 @@ namespace SybeVan.ImageManager
         public string GetPartialLogFile(DateTime startLogDate)
         {
             string result = "";
-            DateTime Xday = startLogDate.Date;
+            DateTime day = startLogDate.Date;
 
-            while (Xday <= DateTime.Today)
+            while (day <= DateTime.Today)
             {
-                string strtok = Xday.ToString("dd-MMM-yyyy");
+                string dayKey = day.ToString("dd-MMM-yyyy");
 
-                if (indexTable.ContainsKey(strtok))
+                if (indexTable.ContainsKey(dayKey))
                 {
-                    long pos = (long)indexTable[strtok];
+                    long pos = (long)indexTable[dayKey];
 
                     lock (logLock)
                     {
@@ -66,7 +66,7 @@ namespace SybeVan.ImageManager
                     break;
                 }
 
-                Xday = Xday.AddDays(1);
+                day = day.AddDays(1);
             }
 
             return result;
@@ -74,14 +74,14 @@ namespace SybeVan.ImageManager
 
         private void UpdateIndexFile()
         {
-            string strtok = DateTime.Today.ToString("dd-MMM-yyyy");
+            string dayKey = DateTime.Today.ToString("dd-MMM-yyyy");
 
-            if (!indexTable.ContainsKey(strtok))
+            if (!indexTable.ContainsKey(dayKey))
             {
                 writeLogException = true;
                 logInfo.Refresh();
-                indexTable.Add(strtok, logInfo.Length);
-                string line = string.Format("{0} {1}", strtok, logInfo.Length);
+                indexTable.Add(dayKey, logInfo.Length);
+                string line = string.Format("{0} {1}", dayKey, logInfo.Length);
 
                 using(StreamWriter sw = indexInfo.AppendText())
                     sw.WriteLine(line);
